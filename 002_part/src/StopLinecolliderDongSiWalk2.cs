@@ -1,0 +1,115 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Stop-line trigger zone. InColl and OutColl select which checks run.
+/// </summary>
+[Serializable]
+public class StopLinecolliderDongSiWalk2 : MonoBehaviour
+{
+	public StopLinecolliderDongSiWalk2() {}
+
+	public int InColl;
+	public int OutColl;
+	public float StopLineY;
+	public float StopLineX;
+	public SceneJuhang imt4;
+	public GearSwich imt3;
+	public SignWalk_hiden_1 imtS;
+
+	public void OnTriggerExit(Collider other)
+	{
+		// Both fields copy the same signal value on every event, overwriting inspector values.
+		// Comparisons use exact float equality, so vPos must match the literals exactly.
+		StopLineY = imtS.vPos; StopLineX = imtS.vPos;
+		// Deducts 47 only while breakon is 0 and the slider reads 3. The colliding object is not
+		// checked.
+		if (InColl == 11 || InColl == 31) if (StopLineY != 0.415f && imt3.breakon == 0 && imt3.slider.value == 3) imt4.Gamjum(47);
+		if (InColl == 12 || InColl == 32) if (StopLineY != 0.21f && imt3.breakon == 0 && imt3.slider.value == 3) imt4.Gamjum(47);
+		if (InColl == 13 || InColl == 33) if (StopLineY != 0.21f && imt3.breakon == 0 && imt3.slider.value == 3) imt4.Gamjum(47);
+		if (InColl == 14 || InColl == 34) if (StopLineX == 0 && imt3.breakon == 0 && imt3.slider.value == 3) imt4.Gamjum(47);
+		if (InColl == 21 || InColl == 41) if (StopLineY != 0.345f && imt3.breakon == 0 && imt3.slider.value == 3) imt4.Gamjum(47);
+		if (InColl == 22 || InColl == 42) if (StopLineY != 0.345f && imt3.breakon == 0 && imt3.slider.value == 3) imt4.Gamjum(47);
+		if (InColl == 23 || InColl == 43) if (StopLineX == 0 && imt3.breakon == 0 && imt3.slider.value == 3) imt4.Gamjum(47);
+	}
+
+	public void OnTriggerEnter(Collider other)
+	{
+		imt4.CRvarOut = 0;
+		StopLineY = imtS.vPos; StopLineX = imtS.vPos;
+		// Entry checks run before exit-lane checks, so OutColl sees the GvarIn this zone just set.
+		// A wrong signal deducts 1 and keeps the previous GvarIn.
+		if (InColl == 11 || InColl == 31) if (StopLineY == 0.415f) imt4.GvarIn = InColl; else if (InColl == 11 || InColl == 31) if (StopLineY != 0.415f) imt4.Gamjum(1);
+		if (InColl == 12 || InColl == 32) if (StopLineY == 0.21f) imt4.GvarIn = InColl; else if (InColl == 12 || InColl == 32) if (StopLineY != 0.21f) imt4.Gamjum(1);
+		if (InColl == 13 || InColl == 33) if (StopLineY == 0.21f) imt4.GvarIn = InColl; else if (InColl == 13 || InColl == 33) if (StopLineY != 0.21f) imt4.Gamjum(1);
+		// Only a value of exactly 0 deducts. Values other than 0 and 0.5 neither record nor
+		// deduct.
+		if (InColl == 14 || InColl == 34) if (StopLineX == 0.5f) imt4.GvarIn = InColl; else if (InColl == 14 || InColl == 34) if (StopLineX == 0) imt4.Gamjum(1);
+		if (InColl == 21 || InColl == 41) if (StopLineY == 0.345f) imt4.GvarIn = InColl; else if (InColl == 21 || InColl == 41) if (StopLineY != 0.345f) imt4.Gamjum(1);
+		if (InColl == 22 || InColl == 42) if (StopLineY == 0.345f) imt4.GvarIn = InColl; else if (InColl == 22 || InColl == 42) if (StopLineY != 0.345f) imt4.Gamjum(1);
+		if (InColl == 23 || InColl == 43) if (StopLineX == 0.5f) imt4.GvarIn = InColl; else if (InColl == 23 || InColl == 43) if (StopLineX == 0) imt4.Gamjum(1);
+		// Example: GvarIn 11 passes at exit 21 but deducts 5 at exit 31.
+		if (OutColl == 11) if (imt4.GvarIn == 32 || imt4.GvarIn == 41)
+		{
+			imt4.GvarOut = OutColl;
+		}
+		else if (OutColl == 11) imt4.Gamjum(5);
+		if (OutColl == 12 && imt4.GvarIn == 33) imt4.GvarOut = OutColl; else if (OutColl == 12) imt4.Gamjum(5);
+		if (OutColl == 13 && imt4.GvarIn == 23)
+		{
+			imt4.GvarOut = OutColl;
+		}
+		else if (OutColl == 13) imt4.Gamjum(5);
+		if (OutColl == 21) if (imt4.GvarIn == 11 || imt4.GvarIn == 41)
+		{
+			imt4.GvarOut = OutColl;
+		}
+		else if (OutColl == 21) imt4.Gamjum(5);
+		if (OutColl == 22 && imt4.GvarIn == 42) imt4.GvarOut = OutColl; else if (OutColl == 22) imt4.Gamjum(5);
+		if (OutColl == 23 && imt4.GvarIn == 34)
+		{
+			imt4.GvarOut = OutColl;
+		}
+		else if (OutColl == 23) imt4.Gamjum(5);
+		if (OutColl == 31) if (imt4.GvarIn == 12 || imt4.GvarIn == 21)
+		{
+			imt4.GvarOut = OutColl;
+		}
+		else if (OutColl == 31) imt4.Gamjum(5);
+		if (OutColl == 32 && imt4.GvarIn == 13) imt4.GvarOut = OutColl; else if (OutColl == 32) imt4.Gamjum(5);
+		if (OutColl == 33 && imt4.GvarIn == 43)
+		{
+			imt4.GvarOut = OutColl;
+		}
+		else if (OutColl == 33) imt4.Gamjum(5);
+		if (OutColl == 41) if (imt4.GvarIn == 21 || imt4.GvarIn == 31)
+		{
+			imt4.GvarOut = OutColl;
+		}
+		else if (OutColl == 41) imt4.Gamjum(5);
+		if (OutColl == 42 && imt4.GvarIn == 22) imt4.GvarOut = OutColl; else if (OutColl == 42) imt4.Gamjum(5);
+		if (OutColl == 43 && imt4.GvarIn == 14)
+		{
+			imt4.GvarOut = OutColl;
+		}
+		else if (OutColl == 43) imt4.Gamjum(5);
+		// Zones 1 to 4 deduct 12 only when vPos is exactly 0.
+		if ((InColl == 1 || InColl == 2 || InColl == 3 || InColl == 4) && StopLineX == 0.5f) {} else if (InColl == 1 || InColl == 2 || InColl == 3 || InColl == 4) if (StopLineX == 0) imt4.Gamjum(12);
+		// Invoke calls WayLightChk by name 0.3 s later, so renaming it breaks the deduction. The
+		// indicator is not rechecked when the call runs.
+		if ((InColl == 2 && imt4.GvarIn == 11) || (InColl == 3 && imt4.GvarIn == 21) || (InColl == 4 && imt4.GvarIn == 31) || (InColl == 1 && imt4.GvarIn == 41))
+			if (imt3.arrowlight1 == 0 && imt3.arrowLChk != 1) Invoke("WayLightChk", 0.3f);
+		if ((InColl == 2 && imt4.GvarIn == 34) || (InColl == 3 && imt4.GvarIn == 43) || (InColl == 4 && imt4.GvarIn == 14) || (InColl == 1 && imt4.GvarIn == 23))
+			if (imt3.arrowlight2 == 0 && imt3.arrowRChk != 1) Invoke("WayLightChk", 0.3f);
+	}
+
+	public void WayLightChk() {imt4.Gamjum(29);}
+
+	public void WayLightChk2()
+	{
+		// Each switch call runs only when exactly one of the two arrow flags is 1.
+		if (imt3.arrowlight1 == 1 && imt3.arrowlight2 == 0) imt3.allowlightSW();
+		if (imt3.arrowlight2 == 1 && imt3.arrowlight1 == 0) imt3.allowlightSW2();
+	}
+}

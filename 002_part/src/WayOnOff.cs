@@ -1,0 +1,25 @@
+using System;
+
+[Serializable]
+public class WayOnOff : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.GameObject WayOn;
+
+	public UnityEngine.GameObject WayOff;
+
+	public virtual void OnTriggerEnter(UnityEngine.Collider other)
+	{
+		bool a = true;
+		if (other.tag == "MainCar")
+		{
+			if (!WayOn.activeInHierarchy)
+			{
+				WayOn.SetActive(true);
+			}
+			if (WayOff.activeInHierarchy == a)
+			{
+				WayOff.SetActive(false);
+			}
+		}
+	}
+}
