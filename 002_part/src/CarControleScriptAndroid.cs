@@ -570,6 +570,163 @@ public class CarControleScriptAndroid : MonoBehaviour
 
 	public virtual void Awake()
 	{
+		SaveData = PlayerPrefs.GetInt("carnum");
+		SaveData2 = PlayerPrefs.GetInt("carcolnum");
+		FerrariCol = PlayerPrefs.GetInt("FerrariCol");
+		SceneCheckv = PlayerPrefs.GetInt("SceneCheck");
+		for (int i = 0; i < carnum.Length; i++)
+		{
+			carnum[i].SetActive(i == SaveData);
+		}
+		// Painted as DemoManager.Start paints the saved car: 1, 2, 3, 6, 7 and 9 keep their colour,
+		// the red Ferrari (10 with FerrariCol 1) takes colorButtons[9].
+		if (SaveData != 1 && SaveData != 2 && SaveData != 3 && SaveData != 6 && SaveData != 7 && SaveData != 9)
+		{
+			Transform car = carnum[SaveData].transform;
+			Color color = colorButtons[(SaveData == 10 && FerrariCol == 1) ? 9 : SaveData2].color;
+			car.FindChild("body").GetComponent<MeshRenderer>().materials[0].color = color;
+			if (SaveData == 10)
+			{
+				Material material = (FerrariCol == 1) ? FerrariRed : FerrariWhite;
+				FerrariMat.material = material;
+				FerrariMat1.material = material;
+				FerrariMat2.material = material;
+				car.FindChild("Door_L").GetComponent<MeshRenderer>().materials[0].color = color;
+				car.FindChild("Door_R").GetComponent<MeshRenderer>().materials[0].color = color;
+			}
+			if (SaveData == 11)
+			{
+				car.FindChild("LaFeDoorL/Door_L").GetComponent<MeshRenderer>().materials[1].color = color;
+				car.FindChild("LaFeDoorR/Door_R").GetComponent<MeshRenderer>().materials[1].color = color;
+				car.FindChild("Laferrari_Spoiler").GetComponent<MeshRenderer>().materials[0].color = color;
+			}
+		}
+		// The model's wheel colliders drive the car; its wheels and wheel-collider objects are shown
+		// (the sets Update turns).
+		if (SaveData == 0)
+		{
+			wheelFL = wheelFL_AccentCar;
+			wheelFR = wheelFR_AccentCar;
+			wheelRL = wheelRL_AccentCar;
+			wheelRR = wheelRR_AccentCar;
+			AccentWheels.SetActive(true);
+			AccentCarWheelsColl_1.SetActive(true);
+			AccentCarWheelsColl_2.SetActive(true);
+			AccentCarWheelsColl_3.SetActive(true);
+			AccentCarWheelsColl_4.SetActive(true);
+		}
+		if (SaveData == 1 || SaveData == 5 || SaveData == 8)
+		{
+			wheelFL = wheelFL_Cars;
+			wheelFR = wheelFR_Cars;
+			wheelRL = wheelRL_Cars;
+			wheelRR = wheelRR_Cars;
+			CarWheels.SetActive(true);
+			CarWheelsColl_1.SetActive(true);
+			CarWheelsColl_2.SetActive(true);
+			CarWheelsColl_3.SetActive(true);
+			CarWheelsColl_4.SetActive(true);
+		}
+		if (SaveData == 2)
+		{
+			wheelFL = wheelFL_Bus;
+			wheelFR = wheelFR_Bus;
+			wheelRL = wheelRL_Bus;
+			wheelRR = wheelRR_Bus;
+			BusWheels.SetActive(true);
+			BusWheelsColl_1.SetActive(true);
+			BusWheelsColl_2.SetActive(true);
+			BusWheelsColl_3.SetActive(true);
+			BusWheelsColl_4.SetActive(true);
+		}
+		if (SaveData == 3)
+		{
+			wheelFL = wheelFL_BugattiCar;
+			wheelFR = wheelFR_BugattiCar;
+			wheelRL = wheelRL_BugattiCar;
+			wheelRR = wheelRR_BugattiCar;
+			BugattiWheels.SetActive(true);
+			BugattiCarWheelsColl_1.SetActive(true);
+			BugattiCarWheelsColl_2.SetActive(true);
+			BugattiCarWheelsColl_3.SetActive(true);
+			BugattiCarWheelsColl_4.SetActive(true);
+		}
+		if (SaveData == 4)
+		{
+			wheelFL = wheelFL_SmCars;
+			wheelFR = wheelFR_SmCars;
+			wheelRL = wheelRL_SmCars;
+			wheelRR = wheelRR_SmCars;
+			SmCarWheels.SetActive(true);
+			SmCarWheelsColl_1.SetActive(true);
+			SmCarWheelsColl_2.SetActive(true);
+			SmCarWheelsColl_3.SetActive(true);
+			SmCarWheelsColl_4.SetActive(true);
+		}
+		if (SaveData == 6)
+		{
+			wheelFL = wheelFL_New1Car;
+			wheelFR = wheelFR_New1Car;
+			wheelRL = wheelRL_New1Car;
+			wheelRR = wheelRR_New1Car;
+			New1Wheels.SetActive(true);
+			New1CarWheelsColl_1.SetActive(true);
+			New1CarWheelsColl_2.SetActive(true);
+			New1CarWheelsColl_3.SetActive(true);
+			New1CarWheelsColl_4.SetActive(true);
+		}
+		if (SaveData == 7)
+		{
+			wheelFL = wheelFL_New2Car;
+			wheelFR = wheelFR_New2Car;
+			wheelRL = wheelRL_New2Car;
+			wheelRR = wheelRR_New2Car;
+			New2Wheels.SetActive(true);
+			New2CarWheelsColl_1.SetActive(true);
+			New2CarWheelsColl_2.SetActive(true);
+			New2CarWheelsColl_3.SetActive(true);
+			New2CarWheelsColl_4.SetActive(true);
+		}
+		if (SaveData == 9)
+		{
+			wheelFL = wheelFL_K9Car;
+			wheelFR = wheelFR_K9Car;
+			wheelRL = wheelRL_K9Car;
+			wheelRR = wheelRR_K9Car;
+			K9Wheels.SetActive(true);
+			K9CarWheelsColl_1.SetActive(true);
+			K9CarWheelsColl_2.SetActive(true);
+			K9CarWheelsColl_3.SetActive(true);
+			K9CarWheelsColl_4.SetActive(true);
+		}
+		if (SaveData == 10)
+		{
+			wheelFL = wheelFL_FerrariCar;
+			wheelFR = wheelFR_FerrariCar;
+			wheelRL = wheelRL_FerrariCar;
+			wheelRR = wheelRR_FerrariCar;
+			FerrariWheels.SetActive(true);
+			FerrariCarWheelsColl_1.SetActive(true);
+			FerrariCarWheelsColl_2.SetActive(true);
+			FerrariCarWheelsColl_3.SetActive(true);
+			FerrariCarWheelsColl_4.SetActive(true);
+		}
+		if (SaveData == 11)
+		{
+			wheelFL = wheelFL_LaFerrariCar;
+			wheelFR = wheelFR_LaFerrariCar;
+			wheelRL = wheelRL_LaFerrariCar;
+			wheelRR = wheelRR_LaFerrariCar;
+			LaFerrariWheels.SetActive(true);
+			LaFerrariCarWheelsColl_1.SetActive(true);
+			LaFerrariCarWheelsColl_2.SetActive(true);
+			LaFerrariCarWheelsColl_3.SetActive(true);
+			LaFerrariCarWheelsColl_4.SetActive(true);
+		}
+		if (SceneCheckv == 7)
+		{
+			transform.position = PositionPark.transform.position;
+		}
 	}
 
 	public virtual void SetValues()

@@ -45,6 +45,7 @@ public class SkiddingScript2 : MonoBehaviour
 		if (skidAt <= currentFrictionValue || !(skidAt2 > currentFrictionValue2))
 		{
 			mytimer1 -= Time.deltaTime;
+			SkidMesh();
 		}
 		else
 		{

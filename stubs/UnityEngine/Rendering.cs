@@ -1,0 +1,219 @@
+// Stand-in for the Unity engine (UnityEngine): renderers, materials, textures, cameras, lights, meshes,
+// shaders, animators, sound and the immediate-mode GUI. Nothing is drawn or heard: each keeps the state
+// the scripts set and read.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public class Texture : Object
+	{
+		public int width = 1, height = 1;
+	}
+	public class Texture2D : Texture
+	{
+		public Texture2D() { }
+		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+	}
+	public class RenderTexture : Texture { }
+	public class Sprite : Object
+	{
+		public Texture2D texture;
+	}
+
+	public class Shader : Object
+	{
+		internal static readonly HashSet<string> keywords = new HashSet<string>();
+		public static void EnableKeyword(string keyword) { keywords.Add(keyword); }
+		public static void DisableKeyword(string keyword) { keywords.Remove(keyword); }
+		public static bool IsKeywordEnabled(string keyword) { return keywords.Contains(keyword); }
+		public static Shader Find(string name) { return new Shader { name = name }; }
+	}
+
+	public class Material : Object
+	{
+		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+		public Color color = Color.white;
+		public Texture mainTexture;
+		public Shader shader;
+		public Material() { }
+		public Material(Material source) { name = source.name; CopyPropertiesFromMaterial(source); }
+		public Material(Shader shader) { this.shader = shader; }
+		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
+		public void SetTextureOffset(string property, Vector2 offset) { offsets[property] = offset; }
+		public Vector2 GetTextureOffset(string property) { return offsets.TryGetValue(property, out Vector2 v) ? v : Vector2.zero; }
+		public void CopyPropertiesFromMaterial(Material source)
+		{
+			color = source.color; mainTexture = source.mainTexture; shader = source.shader;
+			offsets.Clear();
+			foreach (var kv in source.offsets) offsets[kv.Key] = kv.Value;
+		}
+	}
+
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		Material[] shared = new Material[1];
+		bool instanced;
+		/// <summary>The renderer's own copy of its first material, made on first use (as Unity does).</summary>
+		public Material material
+		{
+			get { Instance(); return shared[0]; }
+			set { shared[0] = value; instanced = true; }
+		}
+		public Material sharedMaterial { get { return shared[0]; } set { shared[0] = value; instanced = false; } }
+		public Material[] materials
+		{
+			get { Instance(); return (Material[])shared.Clone(); }
+			set { shared = (Material[])value.Clone(); instanced = true; }
+		}
+		public Material[] sharedMaterials { get { return (Material[])shared.Clone(); } set { shared = (Material[])value.Clone(); instanced = false; } }
+		void Instance()
+		{
+			if (instanced) return;
+			shared = shared.Select(m => m == null ? null : new Material(m) { name = m.name + " (Instance)" }).ToArray();
+			instanced = true;
+		}
+	}
+	public class MeshRenderer : Renderer { }
+	public class SkinnedMeshRenderer : Renderer { }
+	public class SpriteRenderer : Renderer
+	{
+		public Sprite sprite;
+		public Color color = Color.white;
+	}
+
+	public class Camera : Behaviour
+	{
+		public RenderTexture targetTexture;
+		public float fieldOfView = 60f;
+		public static Camera main { get { return EngineHost.objects.Where(g => g.activeInHierarchy && g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null); } }
+	}
+
+	public class Light : Behaviour
+	{
+		public float intensity = 1f;
+		public Color color = Color.white;
+	}
+
+	public class Mesh : Object
+	{
+		Vector3[] vertexArray = new Vector3[0], normalArray = new Vector3[0];
+		Vector2[] uvArray = new Vector2[0];
+		int[] triangleArray = new int[0];
+		public Vector3[] vertices { get { return (Vector3[])vertexArray.Clone(); } set { vertexArray = (Vector3[])value.Clone(); } }
+		public Vector3[] normals { get { return (Vector3[])normalArray.Clone(); } set { normalArray = (Vector3[])value.Clone(); } }
+		public Vector2[] uv { get { return (Vector2[])uvArray.Clone(); } set { uvArray = (Vector2[])value.Clone(); } }
+		public int[] triangles { get { return (int[])triangleArray.Clone(); } set { triangleArray = (int[])value.Clone(); } }
+		public void Clear() { vertexArray = new Vector3[0]; normalArray = new Vector3[0]; uvArray = new Vector2[0]; triangleArray = new int[0]; }
+		public void RecalculateBounds() { }
+
+		/// <summary>Each vertex's normal: the normalised sum of the normals of the triangles that use it.</summary>
+		public void RecalculateNormals()
+		{
+			var n = new Vector3[vertexArray.Length];
+			for (int i = 0; i + 2 < triangleArray.Length; i += 3)
+			{
+				int a = triangleArray[i], b = triangleArray[i + 1], c = triangleArray[i + 2];
+				Vector3 face = Vector3.Cross(vertexArray[b] - vertexArray[a], vertexArray[c] - vertexArray[a]);
+				n[a] += face; n[b] += face; n[c] += face;
+			}
+			normalArray = n.Select(v => v.normalized).ToArray();
+		}
+	}
+
+	public class MeshFilter : Component
+	{
+		Mesh own;
+		public Mesh sharedMesh;
+		/// <summary>The filter's own copy of its mesh, made on first use.</summary>
+		public Mesh mesh
+		{
+			get
+			{
+				if (own == null || own != sharedMesh)
+				{
+					own = new Mesh { name = sharedMesh?.name + " Instance" };
+					if (sharedMesh != null) { own.vertices = sharedMesh.vertices; own.normals = sharedMesh.normals; own.uv = sharedMesh.uv; own.triangles = sharedMesh.triangles; }
+					sharedMesh = own;
+				}
+				return own;
+			}
+			set { own = value; sharedMesh = value; }
+		}
+	}
+
+	public class Animator : Behaviour
+	{
+		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+		public float speed = 1f;
+		/// <summary>The state last played (by name, or "0" when played by hash 0), for the host to read.</summary>
+		public string playing;
+		public int playCount;
+		public void SetBool(string name, bool value) { bools[name] = value; }
+		public bool GetBool(string name) { return bools.TryGetValue(name, out bool v) && v; }
+		public void Play(string state) { playing = state; playCount++; }
+		public void Play(int stateHash) { playing = stateHash.ToString(); playCount++; }
+	}
+
+	public class AudioClip : Object
+	{
+		public float length { get; private set; }
+		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
+		{
+			return new AudioClip { name = name, length = (float)lengthSamples / frequency };
+		}
+	}
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public bool mute, loop, playOnAwake = true;
+		public float pitch = 1f, volume = 1f;
+		float startedAt = float.NaN;
+		public int playCount;
+		/// <summary>True from Play until the clip's length has passed (real time, as sound is not slowed by timeScale), or while it loops.</summary>
+		public bool isPlaying
+		{
+			get { return !float.IsNaN(startedAt) && (loop || clip != null && Time.realtimeSinceStartup - startedAt < clip.length); }
+		}
+		public void Play() { startedAt = Time.realtimeSinceStartup; playCount++; }
+		public void Stop() { startedAt = float.NaN; }
+		public void PlayOneShot(AudioClip c) { playCount++; }
+	}
+
+	public class AudioListener : Behaviour
+	{
+		public static bool pause;
+		public static float volume = 1f;
+	}
+
+	public class GUITexture : Behaviour
+	{
+		public Texture texture;
+		public Color color = Color.gray;
+		public Rect pixelInset;
+		public bool HitTest(Vector3 screenPosition) { return pixelInset.Contains(screenPosition); }
+	}
+	public partial struct Color { public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } } }
+
+	public static class GUI
+	{
+		public static Matrix4x4 matrix = Matrix4x4.identity;
+		public static Color color = Color.white;
+		public static int drawCount;
+		public static void DrawTexture(Rect position, Texture image) { drawCount++; }
+		public static void Label(Rect position, string text) { }
+		public static bool Button(Rect position, string text) { return false; }
+	}
+
+	public static class GUIUtility
+	{
+		/// <summary>Turns the GUI by angle degrees around pivot (screen pixels).</summary>
+		public static void RotateAroundPivot(float angle, Vector2 pivot)
+		{
+			GUI.matrix = Matrix4x4.TRS(pivot, Quaternion.identity, Vector3.one) * Matrix4x4.TRS(Vector3.zero, Quaternion.Euler(0f, 0f, angle), Vector3.one)
+				* Matrix4x4.TRS(-(Vector3)pivot, Quaternion.identity, Vector3.one) * GUI.matrix;
+		}
+	}
+}
