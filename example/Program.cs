@@ -148,7 +148,6 @@ static class Program
 
 		drive.imt6.joystickRect = new Rect(1000, 400, 180, 270);
 		var light = EngineHost.Placeholders(Obj("SignLightAniILBAN").AddComponent<SignLightAniILBAN>());
-		light.vPos = 0.21f;
 		var stopLine = Obj("StopLine").AddComponent<StopLinecolliderIlban>();
 		stopLine.InColl = 11;
 		stopLine.imt3 = dash;

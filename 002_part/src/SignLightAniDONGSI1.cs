@@ -10,6 +10,7 @@ public class SignLightAniDONGSI1 : MonoBehaviour
 	public float vPos = 0;
 	
 	public void OnEnable(){
+		vPos = 0.78f;
 		mytimerSign = 48;
 		Ilban_R.SetActive(true);
 		Ilban_Y.SetActive(false);

@@ -12,6 +12,7 @@ public class SignLightAniILBAN : MonoBehaviour
 	public float vPos = 0;
 	
 	public void OnEnable(){
+		vPos = 0.21f;
 		mytimerSign = 20;
 		Ilban_R_Y.SetActive(false);
 		Ilban_R.SetActive(false);
