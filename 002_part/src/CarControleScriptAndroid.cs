@@ -605,127 +605,59 @@ public class CarControleScriptAndroid : MonoBehaviour
 		// (the sets Update turns).
 		if (SaveData == 0)
 		{
-			wheelFL = wheelFL_AccentCar;
-			wheelFR = wheelFR_AccentCar;
-			wheelRL = wheelRL_AccentCar;
-			wheelRR = wheelRR_AccentCar;
-			AccentWheels.SetActive(true);
-			AccentCarWheelsColl_1.SetActive(true);
-			AccentCarWheelsColl_2.SetActive(true);
-			AccentCarWheelsColl_3.SetActive(true);
-			AccentCarWheelsColl_4.SetActive(true);
+			WheelSet(wheelFL_AccentCar, wheelFR_AccentCar, wheelRL_AccentCar, wheelRR_AccentCar, AccentWheels, AccentCarWheelsColl_1, AccentCarWheelsColl_2, AccentCarWheelsColl_3, AccentCarWheelsColl_4);
 		}
 		if (SaveData == 1 || SaveData == 5 || SaveData == 8)
 		{
-			wheelFL = wheelFL_Cars;
-			wheelFR = wheelFR_Cars;
-			wheelRL = wheelRL_Cars;
-			wheelRR = wheelRR_Cars;
-			CarWheels.SetActive(true);
-			CarWheelsColl_1.SetActive(true);
-			CarWheelsColl_2.SetActive(true);
-			CarWheelsColl_3.SetActive(true);
-			CarWheelsColl_4.SetActive(true);
+			WheelSet(wheelFL_Cars, wheelFR_Cars, wheelRL_Cars, wheelRR_Cars, CarWheels, CarWheelsColl_1, CarWheelsColl_2, CarWheelsColl_3, CarWheelsColl_4);
 		}
 		if (SaveData == 2)
 		{
-			wheelFL = wheelFL_Bus;
-			wheelFR = wheelFR_Bus;
-			wheelRL = wheelRL_Bus;
-			wheelRR = wheelRR_Bus;
-			BusWheels.SetActive(true);
-			BusWheelsColl_1.SetActive(true);
-			BusWheelsColl_2.SetActive(true);
-			BusWheelsColl_3.SetActive(true);
-			BusWheelsColl_4.SetActive(true);
+			WheelSet(wheelFL_Bus, wheelFR_Bus, wheelRL_Bus, wheelRR_Bus, BusWheels, BusWheelsColl_1, BusWheelsColl_2, BusWheelsColl_3, BusWheelsColl_4);
 		}
 		if (SaveData == 3)
 		{
-			wheelFL = wheelFL_BugattiCar;
-			wheelFR = wheelFR_BugattiCar;
-			wheelRL = wheelRL_BugattiCar;
-			wheelRR = wheelRR_BugattiCar;
-			BugattiWheels.SetActive(true);
-			BugattiCarWheelsColl_1.SetActive(true);
-			BugattiCarWheelsColl_2.SetActive(true);
-			BugattiCarWheelsColl_3.SetActive(true);
-			BugattiCarWheelsColl_4.SetActive(true);
+			WheelSet(wheelFL_BugattiCar, wheelFR_BugattiCar, wheelRL_BugattiCar, wheelRR_BugattiCar, BugattiWheels, BugattiCarWheelsColl_1, BugattiCarWheelsColl_2, BugattiCarWheelsColl_3, BugattiCarWheelsColl_4);
 		}
 		if (SaveData == 4)
 		{
-			wheelFL = wheelFL_SmCars;
-			wheelFR = wheelFR_SmCars;
-			wheelRL = wheelRL_SmCars;
-			wheelRR = wheelRR_SmCars;
-			SmCarWheels.SetActive(true);
-			SmCarWheelsColl_1.SetActive(true);
-			SmCarWheelsColl_2.SetActive(true);
-			SmCarWheelsColl_3.SetActive(true);
-			SmCarWheelsColl_4.SetActive(true);
+			WheelSet(wheelFL_SmCars, wheelFR_SmCars, wheelRL_SmCars, wheelRR_SmCars, SmCarWheels, SmCarWheelsColl_1, SmCarWheelsColl_2, SmCarWheelsColl_3, SmCarWheelsColl_4);
 		}
 		if (SaveData == 6)
 		{
-			wheelFL = wheelFL_New1Car;
-			wheelFR = wheelFR_New1Car;
-			wheelRL = wheelRL_New1Car;
-			wheelRR = wheelRR_New1Car;
-			New1Wheels.SetActive(true);
-			New1CarWheelsColl_1.SetActive(true);
-			New1CarWheelsColl_2.SetActive(true);
-			New1CarWheelsColl_3.SetActive(true);
-			New1CarWheelsColl_4.SetActive(true);
+			WheelSet(wheelFL_New1Car, wheelFR_New1Car, wheelRL_New1Car, wheelRR_New1Car, New1Wheels, New1CarWheelsColl_1, New1CarWheelsColl_2, New1CarWheelsColl_3, New1CarWheelsColl_4);
 		}
 		if (SaveData == 7)
 		{
-			wheelFL = wheelFL_New2Car;
-			wheelFR = wheelFR_New2Car;
-			wheelRL = wheelRL_New2Car;
-			wheelRR = wheelRR_New2Car;
-			New2Wheels.SetActive(true);
-			New2CarWheelsColl_1.SetActive(true);
-			New2CarWheelsColl_2.SetActive(true);
-			New2CarWheelsColl_3.SetActive(true);
-			New2CarWheelsColl_4.SetActive(true);
+			WheelSet(wheelFL_New2Car, wheelFR_New2Car, wheelRL_New2Car, wheelRR_New2Car, New2Wheels, New2CarWheelsColl_1, New2CarWheelsColl_2, New2CarWheelsColl_3, New2CarWheelsColl_4);
 		}
 		if (SaveData == 9)
 		{
-			wheelFL = wheelFL_K9Car;
-			wheelFR = wheelFR_K9Car;
-			wheelRL = wheelRL_K9Car;
-			wheelRR = wheelRR_K9Car;
-			K9Wheels.SetActive(true);
-			K9CarWheelsColl_1.SetActive(true);
-			K9CarWheelsColl_2.SetActive(true);
-			K9CarWheelsColl_3.SetActive(true);
-			K9CarWheelsColl_4.SetActive(true);
+			WheelSet(wheelFL_K9Car, wheelFR_K9Car, wheelRL_K9Car, wheelRR_K9Car, K9Wheels, K9CarWheelsColl_1, K9CarWheelsColl_2, K9CarWheelsColl_3, K9CarWheelsColl_4);
 		}
 		if (SaveData == 10)
 		{
-			wheelFL = wheelFL_FerrariCar;
-			wheelFR = wheelFR_FerrariCar;
-			wheelRL = wheelRL_FerrariCar;
-			wheelRR = wheelRR_FerrariCar;
-			FerrariWheels.SetActive(true);
-			FerrariCarWheelsColl_1.SetActive(true);
-			FerrariCarWheelsColl_2.SetActive(true);
-			FerrariCarWheelsColl_3.SetActive(true);
-			FerrariCarWheelsColl_4.SetActive(true);
+			WheelSet(wheelFL_FerrariCar, wheelFR_FerrariCar, wheelRL_FerrariCar, wheelRR_FerrariCar, FerrariWheels, FerrariCarWheelsColl_1, FerrariCarWheelsColl_2, FerrariCarWheelsColl_3, FerrariCarWheelsColl_4);
 		}
 		if (SaveData == 11)
 		{
-			wheelFL = wheelFL_LaFerrariCar;
-			wheelFR = wheelFR_LaFerrariCar;
-			wheelRL = wheelRL_LaFerrariCar;
-			wheelRR = wheelRR_LaFerrariCar;
-			LaFerrariWheels.SetActive(true);
-			LaFerrariCarWheelsColl_1.SetActive(true);
-			LaFerrariCarWheelsColl_2.SetActive(true);
-			LaFerrariCarWheelsColl_3.SetActive(true);
-			LaFerrariCarWheelsColl_4.SetActive(true);
+			WheelSet(wheelFL_LaFerrariCar, wheelFR_LaFerrariCar, wheelRL_LaFerrariCar, wheelRR_LaFerrariCar, LaFerrariWheels, LaFerrariCarWheelsColl_1, LaFerrariCarWheelsColl_2, LaFerrariCarWheelsColl_3, LaFerrariCarWheelsColl_4);
 		}
 		if (SceneCheckv == 7)
 		{
 			transform.position = PositionPark.transform.position;
+		}
+	}
+
+	public virtual void WheelSet(WheelCollider fl, WheelCollider fr, WheelCollider rl, WheelCollider rr, params GameObject[] shown)
+	{
+		wheelFL = fl;
+		wheelFR = fr;
+		wheelRL = rl;
+		wheelRR = rr;
+		foreach (GameObject item in shown)
+		{
+			item.SetActive(true);
 		}
 	}
 

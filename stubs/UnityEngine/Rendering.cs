@@ -55,7 +55,7 @@ namespace UnityEngine
 		public bool enabled = true;
 		Material[] shared = new Material[1];
 		bool instanced;
-		/// <summary>The renderer's own copy of its first material, made on first use (as Unity does).</summary>
+		/// <summary>The renderer's own copy of its first material (a default one where none is set), made on first use (as Unity does).</summary>
 		public Material material
 		{
 			get { Instance(); return shared[0]; }
@@ -71,7 +71,7 @@ namespace UnityEngine
 		void Instance()
 		{
 			if (instanced) return;
-			shared = shared.Select(m => m == null ? null : new Material(m) { name = m.name + " (Instance)" }).ToArray();
+			shared = shared.Select(m => m == null ? new Material { name = "Default-Material (Instance)" } : new Material(m) { name = m.name + " (Instance)" }).ToArray();
 			instanced = true;
 		}
 	}
