@@ -114,9 +114,9 @@ public class WorldTests : Scene
 	}
 
 	[Theory]
-	[InlineData(typeof(SignLightAniILBAN), 0.21f, 100, "0.21 Ilban_G@0; 0.01 Ilban_R_Y@20; 0.415 Ilban_R_Left@24; 0.6 Ilban_Y@44; 0.79 Ilban_R@48; 0.21 Ilban_G@96")]
-	[InlineData(typeof(SignLightAniDONGSI1), 0.78f, 100, "0.78 Ilban_R@0; 0.345 Dongsi_Left_G@48; 0.56 Ilban_Y@68; 0.78 Ilban_R@72")]
-	[InlineData(typeof(SignLightAniDONGSI2), 0.78f, 100, "0.78 Ilban_R@0; 0.345 Dongsi_Left_G@72; 0.56 Ilban_Y@92; 0.78 Ilban_R@96")]
+	[InlineData(typeof(SignLightAniILBAN), 0f, 100, "0.21 Ilban_G@0; 0.01 Ilban_R_Y@20; 0.415 Ilban_R_Left@24; 0.6 Ilban_Y@44; 0.79 Ilban_R@48; 0.21 Ilban_G@96")]
+	[InlineData(typeof(SignLightAniDONGSI1), 0f, 100, "0.78 Ilban_R@0; 0.345 Dongsi_Left_G@48; 0.56 Ilban_Y@68; 0.78 Ilban_R@72")]
+	[InlineData(typeof(SignLightAniDONGSI2), 0f, 100, "0.78 Ilban_R@0; 0.345 Dongsi_Left_G@72; 0.56 Ilban_Y@92; 0.78 Ilban_R@96")]
 	[InlineData(typeof(SignLightAniDONGSI_Ginung), 0.78f, 50, "0.78 0,0@0; 0.345 0,0.345@3; 0.56 0,0.56@23; 0.78 0,0.78@27; 0.345 0,0.345@47")]
 	[InlineData(typeof(SignLightAni_3Way_L), 0f, 70, "0.125 HidenSignLeft_R_Left@0; 0.415 HidenSignLeft_Y@20; 0.71 HidenSignLeft_R@24; 0.125 HidenSignLeft_R_Left@64")]
 	[InlineData(typeof(SignLightAni_3Way_L2), 0f, 90, "0.71 HidenSignLeft_R@0; 0.125 HidenSignLeft_G@24; 0.415 HidenSignLeft_Y@64; 0.71 HidenSignLeft_R@68; 0.125 HidenSignLeft_G@88")]
@@ -150,9 +150,9 @@ public class WorldTests : Scene
 	public void J22_AiCarStoppers_FollowTheirLight()
 	{
 		EngineHost.frameTime = 0.1f;
-		var ilban = (SignLightAniILBAN)Signal(typeof(SignLightAniILBAN), 0.21f);
-		var dongsi1 = (SignLightAniDONGSI1)Signal(typeof(SignLightAniDONGSI1), 0.78f);
-		var dongsi2 = (SignLightAniDONGSI2)Signal(typeof(SignLightAniDONGSI2), 0.78f);
+		var ilban = (SignLightAniILBAN)Signal(typeof(SignLightAniILBAN));
+		var dongsi1 = (SignLightAniDONGSI1)Signal(typeof(SignLightAniDONGSI1));
+		var dongsi2 = (SignLightAniDONGSI2)Signal(typeof(SignLightAniDONGSI2));
 		var walk = (SignWalk)Signal(typeof(SignWalk));
 		var stoppers = new List<GameObject>();
 		void Stopper(MonoBehaviour s, int collName)

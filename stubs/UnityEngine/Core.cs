@@ -10,7 +10,6 @@ namespace UnityEngine
 {
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 	public enum Space { World, Self }
-	public enum HideFlags { None }
 
 	public class Object
 	{
@@ -18,7 +17,6 @@ namespace UnityEngine
 		internal bool destroyed;
 		internal bool isAsset;
 		public virtual string name { get { return objectName; } set { objectName = value; } }
-		public HideFlags hideFlags;
 
 		public static implicit operator bool(Object o) { return !ReferenceEquals(o, null) && !o.destroyed; }
 		public static bool operator ==(Object a, Object b)
@@ -43,7 +41,6 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { if (obj) EngineHost.ScheduleDestroy(obj, t); }
-		public static void DontDestroyOnLoad(Object obj) { }
 		public static Object FindObjectOfType(Type type)
 		{
 			return EngineHost.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).FirstOrDefault(c => type.IsInstanceOfType(c));
@@ -56,7 +53,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		bool active = true;
 		public string tag = "Untagged";
-		public int layer;
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 
@@ -76,7 +72,6 @@ namespace UnityEngine
 		{
 			get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
-		public bool isStatic;
 
 		public void SetActive(bool value)
 		{
@@ -101,19 +96,11 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public static GameObject FindWithTag(string t) { return EngineHost.objects.FirstOrDefault(g => g.activeInHierarchy && g.tag == t); }
 
 		public Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c)); }
 		public T GetComponent<T>() { return (T)(object)components.FirstOrDefault(c => c is T); }
 		public Component GetComponent(string type) { return components.FirstOrDefault(c => c.GetType().Name == type); }
 		public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
-		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
-		public T[] GetComponentsInChildren<T>()
-		{
-			var list = new List<T>(GetComponents<T>());
-			foreach (Transform c in transform.children) list.AddRange(c.gameObject.GetComponentsInChildren<T>());
-			return list.ToArray();
-		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
@@ -159,8 +146,6 @@ namespace UnityEngine
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
 		public Component GetComponent(string type) { return owner.GetComponent(type); }
-		public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
 		public void SendMessage(string method) { owner.SendMessage(method); }
 		public void SendMessage(string method, object value) { owner.SendMessage(method, value); }
 		public void SendMessage(string method, object value, SendMessageOptions options) { owner.SendMessage(method, value, options); }
@@ -180,7 +165,6 @@ namespace UnityEngine
 					EngineHost.Call(m, value ? "OnEnable" : "OnDisable", null);
 			}
 		}
-		public bool isActiveAndEnabled { get { return isEnabled && gameObject.activeInHierarchy; } }
 	}
 
 	public class Coroutine
@@ -211,7 +195,6 @@ namespace UnityEngine
 		}
 		public void CancelInvoke() { EngineHost.invokes.RemoveAll(p => p.target == this); }
 		public void CancelInvoke(string method) { EngineHost.invokes.RemoveAll(p => p.target == this && p.method == method); }
-		public bool IsInvoking(string method) { return EngineHost.invokes.Any(p => p.target == this && p.method == method); }
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
@@ -222,7 +205,6 @@ namespace UnityEngine
 			return co;
 		}
 		public Coroutine StartCoroutine(string method) { return StartCoroutine((IEnumerator)EngineHost.Method(this, method, 0).Invoke(this, null)); }
-		public void StopCoroutine(Coroutine co) { if (co != null) co.done = true; }
 		public void StopAllCoroutines() { foreach (Coroutine co in EngineHost.coroutines.Where(c => c.owner == this)) co.done = true; }
 
 		public static void print(object message) { Debug.Log(message); }
@@ -439,7 +421,7 @@ namespace UnityEngine
 
 		static GameObject CopyTree(GameObject src, Transform parent, Dictionary<Object, Object> map, bool top)
 		{
-			var g = new GameObject(top ? src.name + "(Clone)" : src.name) { tag = src.tag, layer = src.layer };
+			var g = new GameObject(top ? src.name + "(Clone)" : src.name) { tag = src.tag };
 			g.SetActiveSilently(src.activeSelf);
 			map[src] = g;
 			if (src.transform.GetType() != typeof(Transform)) g.AddComponent(src.transform.GetType());

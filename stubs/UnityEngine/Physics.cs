@@ -9,19 +9,13 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public Vector3 angularVelocity;
 		public Vector3 centerOfMass;
 		public bool freezeRotation;
-		public bool isKinematic;
-		public float mass = 1f;
-		public float drag;
 	}
 
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
-		public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
 		internal virtual Vector3 boxCenter { get { return Vector3.zero; } }
 		internal virtual Vector3 boxSize { get { return Vector3.one; } }
 	}
@@ -34,18 +28,16 @@ namespace UnityEngine
 		internal override Vector3 boxSize { get { return size; } }
 	}
 
-	public class MeshCollider : Collider { }
-
 	public struct WheelFrictionCurve
 	{
-		public float extremumSlip, extremumValue, asymptoteSlip, asymptoteValue, stiffness;
+		public float stiffness;
 	}
 
 	public struct WheelHit
 	{
 		public Collider collider;
-		public Vector3 point, normal, forwardDir, sidewaysDir;
-		public float force, forwardSlip, sidewaysSlip;
+		public Vector3 point, normal;
+		public float forwardSlip, sidewaysSlip;
 	}
 
 	public class WheelCollider : Collider
@@ -55,8 +47,6 @@ namespace UnityEngine
 		public float rpm;
 		public float radius = 0.5f;
 		public float suspensionDistance = 0.3f;
-		public float mass = 20f;
-		public Vector3 center;
 		public WheelFrictionCurve forwardFriction, sidewaysFriction;
 		/// <summary>Set by the host: whether the wheel touches ground and what it touches.</summary>
 		public bool isGrounded;
@@ -71,10 +61,8 @@ namespace UnityEngine
 	public class Collision
 	{
 		public Collider collider;
-		public Vector3 relativeVelocity;
 		public GameObject gameObject { get { return collider?.gameObject; } }
 		public Transform transform { get { return collider?.transform; } }
-		public Rigidbody rigidbody { get { return collider?.attachedRigidbody; } }
 	}
 
 	public struct RaycastHit
@@ -83,15 +71,10 @@ namespace UnityEngine
 		public float distance;
 		public Collider collider;
 		public Transform transform { get { return collider?.transform; } }
-		public Rigidbody rigidbody { get { return collider?.attachedRigidbody; } }
 	}
 
 	public static class Physics
 	{
-		public static bool Raycast(Vector3 origin, Vector3 direction) { return Raycast(origin, direction, out _, Mathf.Infinity); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { return Raycast(origin, direction, out _, maxDistance); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) { return Raycast(origin, direction, out hit, Mathf.Infinity); }
-
 		/// <summary>The nearest box of an active, enabled collider that the ray meets within maxDistance.</summary>
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance)
 		{
@@ -126,7 +109,6 @@ namespace UnityEngine
 			return found;
 		}
 
-		public static bool Linecast(Vector3 start, Vector3 end) { return Linecast(start, end, out _); }
 		public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hit) { return Raycast(start, end - start, out hit, (end - start).magnitude); }
 	}
 }

@@ -10,16 +10,10 @@ namespace UnityEngine
 	{
 		public int width = 1, height = 1;
 	}
-	public class Texture2D : Texture
-	{
-		public Texture2D() { }
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
-	}
+	public class Texture2D : Texture { }
 	public class RenderTexture : Texture { }
-	public class Sprite : Object
-	{
-		public Texture2D texture;
-	}
+	public class Sprite : Object { }
+
 
 	public class Shader : Object
 	{
@@ -27,7 +21,6 @@ namespace UnityEngine
 		public static void EnableKeyword(string keyword) { keywords.Add(keyword); }
 		public static void DisableKeyword(string keyword) { keywords.Remove(keyword); }
 		public static bool IsKeywordEnabled(string keyword) { return keywords.Contains(keyword); }
-		public static Shader Find(string name) { return new Shader { name = name }; }
 	}
 
 	public class Material : Object
@@ -38,7 +31,6 @@ namespace UnityEngine
 		public Shader shader;
 		public Material() { }
 		public Material(Material source) { name = source.name; CopyPropertiesFromMaterial(source); }
-		public Material(Shader shader) { this.shader = shader; }
 		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
 		public void SetTextureOffset(string property, Vector2 offset) { offsets[property] = offset; }
 		public Vector2 GetTextureOffset(string property) { return offsets.TryGetValue(property, out Vector2 v) ? v : Vector2.zero; }
@@ -76,7 +68,6 @@ namespace UnityEngine
 		}
 	}
 	public class MeshRenderer : Renderer { }
-	public class SkinnedMeshRenderer : Renderer { }
 	public class SpriteRenderer : Renderer
 	{
 		public Sprite sprite;
@@ -86,14 +77,10 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public RenderTexture targetTexture;
-		public float fieldOfView = 60f;
-		public static Camera main { get { return EngineHost.objects.Where(g => g.activeInHierarchy && g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null); } }
 	}
 
 	public class Light : Behaviour
 	{
-		public float intensity = 1f;
-		public Color color = Color.white;
 	}
 
 	public class Mesh : Object
@@ -105,8 +92,6 @@ namespace UnityEngine
 		public Vector3[] normals { get { return (Vector3[])normalArray.Clone(); } set { normalArray = (Vector3[])value.Clone(); } }
 		public Vector2[] uv { get { return (Vector2[])uvArray.Clone(); } set { uvArray = (Vector2[])value.Clone(); } }
 		public int[] triangles { get { return (int[])triangleArray.Clone(); } set { triangleArray = (int[])value.Clone(); } }
-		public void Clear() { vertexArray = new Vector3[0]; normalArray = new Vector3[0]; uvArray = new Vector2[0]; triangleArray = new int[0]; }
-		public void RecalculateBounds() { }
 
 		/// <summary>Each vertex's normal: the normalised sum of the normals of the triangles that use it.</summary>
 		public void RecalculateNormals()
@@ -147,13 +132,11 @@ namespace UnityEngine
 	{
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		public float speed = 1f;
-		/// <summary>The state last played (by name, or "0" when played by hash 0), for the host to read.</summary>
-		public string playing;
 		public int playCount;
 		public void SetBool(string name, bool value) { bools[name] = value; }
 		public bool GetBool(string name) { return bools.TryGetValue(name, out bool v) && v; }
-		public void Play(string state) { playing = state; playCount++; }
-		public void Play(int stateHash) { playing = stateHash.ToString(); playCount++; }
+		public void Play(string state) { playCount++; }
+		public void Play(int stateHash) { playCount++; }
 	}
 
 	public class AudioClip : Object
@@ -168,43 +151,37 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool mute, loop, playOnAwake = true;
-		public float pitch = 1f, volume = 1f;
+		public bool mute;
+		public float pitch = 1f;
 		float startedAt = float.NaN;
 		public int playCount;
-		/// <summary>True from Play until the clip's length has passed (real time, as sound is not slowed by timeScale), or while it loops.</summary>
+		/// <summary>True from Play until the clip's length has passed (real time, as sound is not slowed by timeScale).</summary>
 		public bool isPlaying
 		{
-			get { return !float.IsNaN(startedAt) && (loop || clip != null && Time.realtimeSinceStartup - startedAt < clip.length); }
+			get { return !float.IsNaN(startedAt) && (clip != null && Time.realtimeSinceStartup - startedAt < clip.length); }
 		}
 		public void Play() { startedAt = Time.realtimeSinceStartup; playCount++; }
 		public void Stop() { startedAt = float.NaN; }
-		public void PlayOneShot(AudioClip c) { playCount++; }
 	}
 
 	public class AudioListener : Behaviour
 	{
 		public static bool pause;
-		public static float volume = 1f;
 	}
 
 	public class GUITexture : Behaviour
 	{
 		public Texture texture;
-		public Color color = Color.gray;
+		public Color color = Color.white;
 		public Rect pixelInset;
 		public bool HitTest(Vector3 screenPosition) { return pixelInset.Contains(screenPosition); }
 	}
-	public partial struct Color { public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } } }
 
 	public static class GUI
 	{
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 		public static Color color = Color.white;
-		public static int drawCount;
-		public static void DrawTexture(Rect position, Texture image) { drawCount++; }
-		public static void Label(Rect position, string text) { }
-		public static bool Button(Rect position, string text) { return false; }
+		public static void DrawTexture(Rect position, Texture image) { }
 	}
 
 	public static class GUIUtility

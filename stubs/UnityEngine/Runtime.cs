@@ -14,7 +14,6 @@ namespace UnityEngine
 		public Vector2 position { get; set; }
 		public Vector2 deltaPosition { get; set; }
 		public TouchPhase phase { get; set; }
-		public int tapCount { get; set; }
 	}
 
 	public static class Input
@@ -27,7 +26,6 @@ namespace UnityEngine
 		public static Touch[] touches { get { return (Touch[])touchList.Clone(); } }
 		public static int touchCount { get { return touchList.Length; } }
 		public static Touch GetTouch(int index) { return touchList[index]; }
-		public static bool GetMouseButton(int b) { return buttonsNow[b]; }
 		public static bool GetMouseButtonDown(int b) { return buttonsNow[b] && !buttonsBefore[b]; }
 		public static bool GetMouseButtonUp(int b) { return !buttonsNow[b] && buttonsBefore[b]; }
 		public static float GetAxis(string name) { return axes.TryGetValue(name, out float v) ? v : 0f; }
@@ -47,16 +45,14 @@ namespace UnityEngine
 		public static float timeScale = 1f;
 		public static int frameCount;
 		public static float realtimeSinceStartup;
-		public static float unscaledDeltaTime { get { return EngineHost.frameTime; } }
-		public static float fixedDeltaTime { get { return EngineHost.frameTime; } }
 	}
 
-	public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
+	public static class SleepTimeout { public const int NeverSleep = -1; }
 
 	public static class Screen
 	{
 		public static int width = 1280, height = 720;
-		public static int sleepTimeout = SleepTimeout.SystemSetting;
+		public static int sleepTimeout;
 		public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
 		public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; }
 	}
@@ -68,12 +64,6 @@ namespace UnityEngine
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
 		public static void SetInt(string key, int value) { values[key] = value; }
-		public static float GetFloat(string key, float defaultValue = 0f) { return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
-		public static void SetFloat(string key, float value) { values[key] = value; }
-		public static string GetString(string key, string defaultValue = "") { return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
-		public static void SetString(string key, string value) { values[key] = value; }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { values.Remove(key); }
 		public static void DeleteAll() { values.Clear(); }
 		public static void Save() { }
 	}
@@ -94,41 +84,31 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static bool isPlaying = true;
 		public static void OpenURL(string url) { Debug.Log("OpenURL: " + url); }
-		public static void Quit() { Debug.Log("Quit"); }
 	}
 
 	public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
-	public enum FullScreenMovieScalingMode { None, AspectFit, AspectFill, Fill }
 	public static class Handheld
 	{
-		public static bool PlayFullScreenMovie(string path) { Debug.Log("PlayFullScreenMovie: " + path); return true; }
-		public static bool PlayFullScreenMovie(string path, Color bgColor) { return PlayFullScreenMovie(path); }
-		public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode) { return PlayFullScreenMovie(path); }
-		public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode, FullScreenMovieScalingMode scalingMode) { return PlayFullScreenMovie(path); }
+		public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode) { Debug.Log("PlayFullScreenMovie: " + path); return true; }
 	}
 
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
 		public static void LogException(Exception e) { Console.WriteLine("Exception: " + e); }
 		public static void DrawLine(Vector3 start, Vector3 end) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
 	}
 
 	public static class Random
 	{
 		static System.Random random = new System.Random();
-		public static void InitState(int seed) { random = new System.Random(seed); }
 		/// <summary>An int in [min, max).</summary>
 		public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
 		/// <summary>A float in [min, max].</summary>
 		public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
-		public static float value { get { return (float)random.NextDouble(); } }
 	}
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
@@ -139,10 +119,6 @@ namespace UnityEngine
 	public class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
 	[AttributeUsage(AttributeTargets.Field)]
 	public class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)]
-	public class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)]
-	public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
 }
 
 namespace UnityEngine.SceneManagement
@@ -150,16 +126,14 @@ namespace UnityEngine.SceneManagement
 	public struct Scene
 	{
 		public string name { get; internal set; }
-		public int buildIndex { get; internal set; }
 	}
 
 	/// <summary>Records the scene asked for; the scenes themselves are engine files that the host builds.</summary>
 	public static class SceneManager
 	{
-		static Scene active = new Scene { name = "", buildIndex = -1 };
+		static Scene active = new Scene { name = "" };
 		public static Scene GetActiveScene() { return active; }
-		public static void LoadScene(string name) { active = new Scene { name = name, buildIndex = -1 }; Debug.Log("LoadScene: " + name); }
-		public static void LoadScene(int index) { active = new Scene { name = index.ToString(), buildIndex = index }; Debug.Log("LoadScene: " + index); }
-		internal static void Reset() { active = new Scene { name = "", buildIndex = -1 }; }
+		public static void LoadScene(string name) { active = new Scene { name = name }; Debug.Log("LoadScene: " + name); }
+		internal static void Reset() { active = new Scene { name = "" }; }
 	}
 }
