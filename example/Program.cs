@@ -82,8 +82,6 @@ static class Program
 		demo.MouseOrbit = demo.mouseorbit = orbit;
 		demo.sportsCars = Cars();
 		demo.colorButtons = ColorButtons();
-		foreach (GameObject hidden in new[] { demo.OpenDoorBtn, demo.OpenDoorBtnLafe, demo.SpoilerBtn, demo.LaferrariSpoilerBtn, demo.FadeShowAni, demo.changebutton, demo.Carok })
-			hidden.SetActive(false);
 		camera.SetActive(true);
 		demo.gameObject.SetActive(true);
 		EngineHost.Run(1f);
@@ -126,7 +124,6 @@ static class Program
 		dash.slider.enabled = false;
 		var test = EngineHost.Placeholders(Obj("SceneJuhang").AddComponent<SceneJuhang>());
 		test.PanelAnim.name = "Panel";
-		test.PanelAnim.SetActive(false);
 		test.imt3 = dash;
 		dash.imt4 = test;
 

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -11,20 +10,6 @@ public class CarTests : Scene
 	GearSwich gear;
 	SteeringWheel wheel;
 	virtualjoystick stick;
-
-	/// <summary>Fills the reference fields a scene would set (engine objects only) with fresh, inactive objects.</summary>
-	static void Fill(object o)
-	{
-		foreach (FieldInfo f in o.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-		{
-			Type t = f.FieldType;
-			if (f.GetValue(o) != null || t.Assembly != typeof(GameObject).Assembly) continue;
-			if (t == typeof(GameObject)) f.SetValue(o, Obj(f.Name));
-			else if (t == typeof(Transform)) f.SetValue(o, Obj(f.Name).transform);
-			else if (typeof(Component).IsAssignableFrom(t)) f.SetValue(o, Obj(f.Name).AddComponent(t));
-			else if (t == typeof(Material) || typeof(Texture).IsAssignableFrom(t) || t == typeof(Sprite)) f.SetValue(o, Activator.CreateInstance(t));
-		}
-	}
 
 	static void Run(float seconds)
 	{
@@ -43,12 +28,12 @@ public class CarTests : Scene
 		EngineHost.Reset();
 		PlayerPrefs.SetInt("carnum", model);
 		gear = Add<GearSwich>();
-		Fill(gear);
+		EngineHost.Placeholders(gear);
 		gear.carenginAudio = Sound("starter", 0.5f);
 		var car = Add<CarControleScriptAndroid>("MainCar");
 		car.tag = "MainCar";
 		car.gameObject.AddComponent<AudioSource>();
-		Fill(car);
+		EngineHost.Placeholders(car);
 		car.carnum = new GameObject[12];
 		for (int i = 0; i < 12; i++)
 		{
@@ -263,11 +248,11 @@ public class CarTests : Scene
 	public void SecondCar_TouchWheelPedalsLeverAndLights()
 	{
 		gear = Add<GearSwich>();
-		Fill(gear);
+		EngineHost.Placeholders(gear);
 		gear.gameObject.SetActive(true);
 		var car = Add<CarControleScriptAndroid2>("Car2");
 		car.gameObject.AddComponent<Rigidbody>();
-		Fill(car);
+		EngineHost.Placeholders(car);
 		car.backLightObject1.AddComponent<MeshRenderer>();
 		car.backLightObject2.AddComponent<MeshRenderer>();
 		gear.imt2 = car;
@@ -299,7 +284,7 @@ public class CarTests : Scene
 	{
 		var car = Car(0);
 		var judge = Add<SceneJuhang>();
-		Fill(judge);
+		EngineHost.Placeholders(judge);
 		judge.MainCar = car.gameObject;
 		judge.gamjum = Sound("gamjum", 1f);
 		judge.gameObject.SetActive(true);
@@ -307,7 +292,7 @@ public class CarTests : Scene
 		hub.isGrounded = true;
 		hub.groundHit = new WheelHit { sidewaysSlip = 0.5f, point = new Vector3(1, 0, 2) };
 		var skid = hub.gameObject.AddComponent<SkiddingScript2>();
-		Fill(skid);
+		EngineHost.Placeholders(skid);
 		hub.gameObject.SetActive(true);
 		Run(0.1f);
 		Assert.NotNull(GameObject.Find("Mark"));

@@ -245,7 +245,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Plays the scene's missing parts: each unset public field of an engine type (objects, components, materials,
-		/// textures, sounds) gets a blank placeholder named after the field; sounds get a clip of clipSeconds.
+		/// textures, sounds) gets a blank placeholder named after the field, its object hidden until a script shows it;
+		/// sounds get a clip of clipSeconds.
 		/// Fields of the project's own script types are left for the host to join.
 		/// </summary>
 		public static T Placeholders<T>(T script, float clipSeconds = 0.5f) where T : Component
@@ -255,9 +256,12 @@ namespace UnityEngine
 				Type t = f.FieldType;
 				if (t.Assembly != typeof(Object).Assembly || !typeof(Object).IsAssignableFrom(t) || f.GetValue(script) as Object) continue;
 				Object value;
-				if (t == typeof(GameObject)) value = new GameObject(f.Name);
-				else if (t == typeof(Transform)) value = new GameObject(f.Name).transform;
-				else if (typeof(Component).IsAssignableFrom(t)) value = new GameObject(f.Name).AddComponent(t);
+				if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))
+				{
+					var hidden = new GameObject(f.Name);
+					hidden.SetActive(false);
+					value = t == typeof(GameObject) ? hidden : t == typeof(Transform) ? hidden.transform : hidden.AddComponent(t);
+				}
 				else if (t.IsAbstract || t.GetConstructor(Type.EmptyTypes) == null) continue;
 				else value = (Object)Activator.CreateInstance(t);
 				value.name = f.Name;
