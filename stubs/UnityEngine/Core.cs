@@ -246,10 +246,10 @@ namespace UnityEngine
 		/// <summary>
 		/// Plays the scene's missing parts: each unset public field of an engine type (objects, components, materials,
 		/// textures, sounds) gets a blank placeholder named after the field, its object hidden until a script shows it;
-		/// sounds get a clip of clipSeconds.
+		/// sounds get a clip of half a second.
 		/// Fields of the project's own script types are left for the host to join.
 		/// </summary>
-		public static T Placeholders<T>(T script, float clipSeconds = 0.5f) where T : Component
+		public static T Placeholders<T>(T script) where T : Component
 		{
 			foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 			{
@@ -265,7 +265,7 @@ namespace UnityEngine
 				else if (t.IsAbstract || t.GetConstructor(Type.EmptyTypes) == null) continue;
 				else value = (Object)Activator.CreateInstance(t);
 				value.name = f.Name;
-				if (value is AudioSource a) a.clip = AudioClip.Create(f.Name, (int)(clipSeconds * 1000), 1, 1000, false);
+				if (value is AudioSource a) a.clip = AudioClip.Create(f.Name, 500, 1, 1000, false);
 				f.SetValue(script, value);
 			}
 			return script;
