@@ -38,14 +38,12 @@ namespace UnityEngine
 			if (t != null) { t.position = position; t.rotation = rotation; }
 			return copy;
 		}
-		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { if (obj) EngineHost.ScheduleDestroy(obj, t); }
 		public static Object FindObjectOfType(Type type)
 		{
 			return EngineHost.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).FirstOrDefault(c => type.IsInstanceOfType(c));
 		}
-		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 	}
 
 	public class GameObject : Object
@@ -56,7 +54,6 @@ namespace UnityEngine
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] types)
 		{
 			this.name = name;
@@ -204,7 +201,6 @@ namespace UnityEngine
 			EngineHost.Step(co);
 			return co;
 		}
-		public Coroutine StartCoroutine(string method) { return StartCoroutine((IEnumerator)EngineHost.Method(this, method, 0).Invoke(this, null)); }
 		public void StopAllCoroutines() { foreach (Coroutine co in EngineHost.coroutines.Where(c => c.owner == this)) co.done = true; }
 
 		public static void print(object message) { Debug.Log(message); }
