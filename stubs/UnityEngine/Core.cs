@@ -30,12 +30,12 @@ namespace UnityEngine
 		public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
 		public override string ToString() { return name; }
 
-		public static Object Instantiate(Object original) { return EngineHost.Clone(original, null); }
+		public static Object Instantiate(Object original) { return EngineHost.Clone((GameObject)original); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			Object copy = EngineHost.Clone(original, null);
-			Transform t = copy is GameObject g ? g.transform : (copy as Component)?.transform;
-			if (t != null) { t.position = position; t.rotation = rotation; }
+			GameObject copy = EngineHost.Clone((GameObject)original);
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
 			return copy;
 		}
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
@@ -404,19 +404,17 @@ namespace UnityEngine
 		}
 
 		/// <summary>Instantiate: copies an object with its components and children; references inside the copy point at the copy.</summary>
-		internal static Object Clone(Object original, Transform parent)
+		internal static GameObject Clone(GameObject source)
 		{
-			GameObject source = original as GameObject ?? (original as Component)?.gameObject;
-			if (source == null) { var o = (Object)original.GetType().GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(original, null); return o; }
 			var map = new Dictionary<Object, Object>();
-			GameObject copy = CopyTree(source, parent, map, true);
+			GameObject copy = CopyTree(source, null, map, true);
 			foreach (Object c in map.Values.ToArray())
 				if (c is Component comp && !(c is Transform))
 					for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
 						foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 							if (f.GetValue(c) is Object r && map.TryGetValue(r, out Object mapped)) f.SetValue(c, mapped);
 			if (copy.activeInHierarchy) ActivationChangedAll(copy);
-			return original is GameObject ? copy : map[original];
+			return copy;
 		}
 
 		static GameObject CopyTree(GameObject src, Transform parent, Dictionary<Object, Object> map, bool top)
@@ -425,9 +423,11 @@ namespace UnityEngine
 			g.SetActiveSilently(src.activeSelf);
 			map[src] = g;
 			if (src.transform.GetType() != typeof(Transform)) g.AddComponent(src.transform.GetType());
-			g.transform.CopyFrom(src.transform);
+			g.transform.localPosition = src.transform.localPosition;
+			g.transform.localRotation = src.transform.localRotation;
+			g.transform.localScale = src.transform.localScale;
 			g.transform.parent = parent;
-			if (top && parent == null) { g.transform.position = src.transform.position; g.transform.rotation = src.transform.rotation; }
+			if (top) { g.transform.position = src.transform.position; g.transform.rotation = src.transform.rotation; }
 			map[src.transform] = g.transform;
 			foreach (Component c in src.components)
 			{
