@@ -90,8 +90,6 @@ static class Program
 		demo.showNextCar();
 		demo.showNextCar();
 		Shown(demo, "next car twice");
-		demo.changeColor(3);
-		Console.WriteLine("  colour 3: body green " + Body(demo).color.g.ToString("F4"));
 		Vector3 before = camera.transform.position;
 		demo.CarSelect();
 		EngineHost.Run(2.5f);
@@ -102,11 +100,6 @@ static class Program
 		EngineHost.Run(2.5f);
 		Console.WriteLine("  CarSelectok: saved carnum " + PlayerPrefs.GetInt("carnum") + ", carcolnum " + PlayerPrefs.GetInt("carcolnum")
 			+ "; menu camera " + (move.enabled ? "moving" : "stopped"));
-	}
-
-	static Material Body(DemoManager demo)
-	{
-		return demo.sportsCars[demo.index].transform.Find("body").GetComponent<MeshRenderer>().materials[0];
 	}
 
 	static void Shown(DemoManager demo, string when)
@@ -155,8 +148,7 @@ static class Program
 		foreach (Component c in new Component[] { dash, test, drive, drive.imt3, drive.imt6, light, stopLine, end }) c.gameObject.SetActive(true);
 		EngineHost.Frame();
 		int model = PlayerPrefs.GetInt("carnum");
-		Console.WriteLine("  the showroom's car " + model + " on the road: shown " + drive.carnum[model].activeSelf
-			+ ", body green " + drive.carnum[model].transform.Find("body").GetComponent<MeshRenderer>().materials[0].color.g.ToString("F4"));
+		Console.WriteLine("  the showroom's car " + model + " on the road: shown " + drive.carnum[model].activeSelf);
 
 		dash.keysw();
 		drive.brakeenter();

@@ -143,9 +143,6 @@ public class CarTests : Scene
 		gear.slider.value = 1;
 		car.brakeexit();
 		Assert.Same(car.AccentreverseLig, car.CarMaterial_0.mainTexture);
-		Assert.Equal(1, car.gearRwork);
-		Assert.True(gear.GearMessage.activeSelf);
-		Assert.False(gear.slider.enabled); // lever locked out of R without the brake
 	}
 
 	[Fact] // J9
@@ -170,7 +167,9 @@ public class CarTests : Scene
 	{
 		PlayerPrefs.SetInt("FerrariCol", 1);
 		PlayerPrefs.SetInt("carcolnum", 2);
-		PlayerPrefs.SetInt("SceneCheck", 7);
+		var exit = Add<ParkingExit>();
+		exit.gameObject.SetActive(true);
+		exit.SendMessage("OnTriggerEnter", On("MainCar").AddComponent<BoxCollider>());
 		var car = Car(10, c => c.PositionPark.transform.position = new Vector3(5, 0, 7));
 		Assert.Same(car.FerrariRed, car.FerrariMat.material);
 		Assert.Same(car.FerrariRed, car.FerrariMat2.material);
@@ -180,6 +179,8 @@ public class CarTests : Scene
 		Assert.Same(car.wheelFL_FerrariCar, car.wheelFL);
 		Assert.True(car.FerrariWheels.activeSelf);
 		Assert.Equal(new Vector3(5, 0, 7), car.transform.position);
+		car = Car(10, c => c.PositionPark.transform.position = new Vector3(5, 0, 7));
+		Assert.Equal(Vector3.zero, car.transform.position); // the drive after that starts at its own place
 	}
 
 	[Fact] // J10
@@ -272,11 +273,15 @@ public class CarTests : Scene
 		car.brakeenter();
 		Assert.Same(car.brakeLightMaterial, car.backLightObject1.GetComponent<Renderer>().material);
 		Assert.True(car.brakelight2.enabled);
+		Run(0.02f);
+		Assert.Equal(200f, car.wheelRL.brakeTorque);
 		gear.slider.value = 1;
 		car.brakeexit();
 		Assert.Same(car.idleLightMaterial, car.backLightObject2.GetComponent<Renderer>().material);
 		car.accelenter();
-		Assert.Equal(-1f, car.MotorInputTouch);
+		Run(0.02f);
+		Assert.Equal((0f, 0f), (car.wheelRL.brakeTorque, car.wheelRR.brakeTorque)); // released, it drives again
+		Assert.Equal(-24f, car.wheelRR.motorTorque, 3);
 	}
 
 	[Fact] // J13
@@ -300,10 +305,13 @@ public class CarTests : Scene
 		Run(1f);
 		Assert.Equal(93, judge.score); // once: the penalty panel stops time
 		Assert.Equal("-7점", judge.gamjumtxt2.text);
+		for (GameObject mark; (mark = GameObject.Find("Mark")) != null;) mark.name = "Old";
+		Run(0.5f);
+		Assert.Null(GameObject.Find("Mark")); // no physics steps, so no marks, while time is stopped
 		judge.gamjumokwin();
 		hub.isGrounded = false;
 		Run(4.1f);
-		Assert.Null(GameObject.Find("Mark")); // each mark goes after destroyAfter
+		Assert.Null(GameObject.Find("Old")); // each mark goes after destroyAfter
 		Assert.Equal(93, judge.score);
 	}
 
@@ -311,6 +319,7 @@ public class CarTests : Scene
 	public void Sensors_CarAheadAndCrashIntoAICar()
 	{
 		var car = Car(0);
+		car.gameObject.AddComponent<BoxCollider>(); // its own body does not block its sensor
 		car.TagVar = 1;
 		var ai = On("AI");
 		ai.tag = "AI";

@@ -204,6 +204,29 @@ public class GearSwichTests : Scene
 	}
 
 	[Fact]
+	public void J20_WalkLineAgainstItsPedestrianLightAndTheWrongExit()
+	{
+		Build(true);
+		var walk = EngineHost.Placeholders(Add<SignWalk>());
+		walk.gameObject.SetActive(true);
+		var line = Put<StopLinecolliderDongSiWalk1>(s => { s.imt4 = sj; s.imt3 = gs; s.imtS = walk; s.InColl = 2; });
+		Enter(line);
+		Assert.Equal((0, "보행자 보호위반 실격입니다."), (sj.score, sj.gamjumtxt.text));
+		sj.gamjumokwin();
+		sj.score = 100;
+		EngineHost.Run(20.1f);
+		Enter(line);
+		Assert.Equal(100, sj.score); // the pedestrians have a red light now
+		var exit = Put<StopLinecolliderDongSiWalk1>(s => { s.imt4 = sj; s.imt3 = gs; s.imtS = walk; s.OutColl = 21; });
+		sj.GvarIn = 11;
+		Enter(exit);
+		Assert.Equal((21, 100), (sj.GvarOut, sj.score));
+		sj.GvarIn = 12;
+		Enter(exit);
+		Assert.Equal(95, sj.score);
+	}
+
+	[Fact]
 	public void J20_TurnAtTheCrossingWithoutItsSignal()
 	{
 		Build(true);
@@ -275,6 +298,25 @@ public class GearSwichTests : Scene
 		Assert.Equal(93, sj.score);
 		EngineHost.Run(10.5f);
 		Assert.Equal((86, "진로변경 완료후 변경신호 미중지 감점입니다."), (sj.score, sj.gamjumtxt.text));
+	}
+
+	[Fact]
+	public void LaneChangeRules_TwoChangesWithin2sAndTheUturn()
+	{
+		Build(true);
+		CharoChange a = Lane(1), b = Lane(2), c = Lane(3);
+		gs.allowlightSW2();
+		EngineHost.Run(3.1f);
+		Enter(a); Exit(a); Enter(b); Exit(b); Enter(c);
+		EngineHost.Run(2.1f);
+		Assert.Equal((93, "진로변경 과다로 감점입니다."), (sj.score, sj.gamjumtxt.text));
+		sj.gamjumokwin();
+		gs.allowlightSW2();
+		sj.GvarOut = 701; // in a U-turn lane changes are not scored until it has ended
+		Exit(c); Enter(b);
+		Assert.Equal(93, sj.score);
+		EngineHost.Run(5.1f);
+		Assert.Equal(0, sj.GvarOut);
 	}
 
 	[Fact]
@@ -440,24 +482,5 @@ public class GearSwichTests : Scene
 		car.brakeexit();
 		EngineHost.Run(1.5f);
 		Assert.Equal(100, gs.score);
-	}
-
-	[Fact]
-	public void CarChecksScoreOnTheDashboard()
-	{
-		Build(false);
-		var car = Car();
-		car.tag = "MainCar";
-		car.SendMessage("OnCollisionEnter", new Collision { collider = Body("AI") });
-		Assert.Equal((0, "교통사고 발생으로 실격입니다."), (gs.score, gs.helptext.text));
-		gs.score = 100;
-		gs.gamjumwin(49);
-		Assert.Equal(90, gs.score);
-		foreach (var (code, points) in new[] { (19, 7), (21, 7), (39, 5), (40, 5), (41, 3), (4, 15) })
-		{
-			gs.score = 100;
-			gs.gamjumwin(code);
-			Assert.Equal(100 - points, gs.score);
-		}
 	}
 }

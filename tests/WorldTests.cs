@@ -336,11 +336,16 @@ public class WorldTests : Scene
 		Assert.True(OffKw() && !OnKw());
 		var sea = Obj("Sea");
 		sea.AddComponent<WaterBase>();
-		var waves = sea.AddComponent<GerstnerDisplace>();
+		sea.AddComponent<GerstnerDisplace>();
 		sea.SetActive(true);
 		Assert.True(OnKw() && !OffKw());
-		waves.enabled = false;
-		Assert.True(OffKw() && !OnKw());
+		var shore = Add<WaterCollider>();
+		shore.Water = sea;
+		shore.gameObject.SetActive(true);
+		var car = On("MainCar");
+		car.tag = "MainCar";
+		shore.SendMessage("OnTriggerEnter", car.AddComponent<BoxCollider>());
+		Assert.True(OffKw() && !OnKw()); // the water hidden, its displacement is off
 
 		var mesh = new Mesh { vertices = new[] { Vector3.zero, Vector3.right }, normals = new[] { Vector3.up, Vector3.up } };
 		var edit = new MeshContainer(mesh);

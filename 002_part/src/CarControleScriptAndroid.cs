@@ -574,6 +574,7 @@ public class CarControleScriptAndroid : MonoBehaviour
 		SaveData2 = PlayerPrefs.GetInt("carcolnum");
 		FerrariCol = PlayerPrefs.GetInt("FerrariCol");
 		SceneCheckv = PlayerPrefs.GetInt("SceneCheck");
+		PlayerPrefs.SetInt("SceneCheck", 0);
 		for (int i = 0; i < carnum.Length; i++)
 		{
 			carnum[i].SetActive(i == SaveData);

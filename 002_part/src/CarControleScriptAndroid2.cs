@@ -170,6 +170,7 @@ public  virtual void brakeenter(){
 		}
 }
 public  virtual void brakeexit(){ 
+		brakePower = 0;
 		imt2.updategear();
          backLightObject1.GetComponent<Renderer>().material = idleLightMaterial;
          brakelight1.enabled= false;

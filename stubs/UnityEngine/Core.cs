@@ -9,7 +9,6 @@ using System.Reflection;
 namespace UnityEngine
 {
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum Space { World, Self }
 
 	public class Object
 	{
@@ -38,8 +37,7 @@ namespace UnityEngine
 			copy.transform.rotation = rotation;
 			return copy;
 		}
-		public static void Destroy(Object obj) { Destroy(obj, 0f); }
-		public static void Destroy(Object obj, float t) { if (obj) EngineHost.ScheduleDestroy(obj, t); }
+		public static void Destroy(Object obj) { if (obj) EngineHost.ScheduleDestroy(obj); }
 		public static Object FindObjectOfType(Type type)
 		{
 			return EngineHost.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).FirstOrDefault(c => type.IsInstanceOfType(c));
@@ -54,14 +52,13 @@ namespace UnityEngine
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 
-		public GameObject(string name, params Type[] types)
+		public GameObject(string name)
 		{
 			this.name = name;
 			transform = new Transform();
 			transform.Attach(this);
 			components.Add(transform);
 			EngineHost.objects.Add(this);
-			foreach (Type t in types) AddComponent(t);
 		}
 
 		public bool activeSelf { get { return active; } }
@@ -120,9 +117,10 @@ namespace UnityEngine
 
 		public void SendMessage(string method) { SendMessage(method, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string method, object value) { SendMessage(method, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string method, SendMessageOptions options) { SendMessage(method, null, options); }
+		/// <summary>Calls the method on every script of the object; an inactive object gets no message.</summary>
 		public void SendMessage(string method, object value, SendMessageOptions options)
 		{
+			if (!activeInHierarchy) return;
 			bool received = false;
 			foreach (Component c in components.ToArray())
 				if (c is MonoBehaviour m) received |= EngineHost.Call(m, method, value);
@@ -142,7 +140,6 @@ namespace UnityEngine
 		public bool CompareTag(string t) { return owner.CompareTag(t); }
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
-		public Component GetComponent(string type) { return owner.GetComponent(type); }
 		public void SendMessage(string method) { owner.SendMessage(method); }
 		public void SendMessage(string method, object value) { owner.SendMessage(method, value); }
 		public void SendMessage(string method, object value, SendMessageOptions options) { owner.SendMessage(method, value, options); }
@@ -166,19 +163,10 @@ namespace UnityEngine
 
 	public class Coroutine
 	{
-		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal IEnumerator routine;
 		internal MonoBehaviour owner;
-		internal float waitUntil;
 		internal int yieldedFrame = -1;
-		internal Coroutine waitFor;
 		internal bool done;
-	}
-
-	public class YieldInstruction { }
-	public class WaitForSeconds : YieldInstruction
-	{
-		internal readonly float seconds;
-		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -190,13 +178,11 @@ namespace UnityEngine
 		{
 			EngineHost.invokes.Add(new EngineHost.Pending(this, method, Time.time + time, repeatRate));
 		}
-		public void CancelInvoke() { EngineHost.invokes.RemoveAll(p => p.target == this); }
 		public void CancelInvoke(string method) { EngineHost.invokes.RemoveAll(p => p.target == this && p.method == method); }
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			var co = new Coroutine { owner = this };
-			co.stack.Push(routine);
+			var co = new Coroutine { owner = this, routine = routine };
 			EngineHost.coroutines.Add(co);
 			EngineHost.Step(co);
 			return co;
@@ -234,10 +220,9 @@ namespace UnityEngine
 		}
 
 		public static void SetTouches(params Touch[] touches) { Input.touchList = touches; }
-		public static Vector3 mousePosition { get { return Input.mousePosition; } set { Input.mousePosition = value; } }
+		public static Vector3 mousePosition { set { Input.mousePosition = value; } }
 		public static void SetMouseButton(int button, bool down) { Input.buttonsNow[button] = down; }
 		public static void SetAxis(string name, float value) { Input.axes[name] = value; }
-		public static void SetButton(string name, bool down) { Input.namedButtons[name] = down; }
 
 		/// <summary>
 		/// Plays the scene's missing parts: each unset public field of an engine type (objects, components, materials,
@@ -282,7 +267,8 @@ namespace UnityEngine
 			Time.frameCount++;
 			foreach (MonoBehaviour m in Live()) if (!m.started) { m.started = true; Call(m, "Start", null); }
 			foreach (string message in new[] { "FixedUpdate", "Update", "LateUpdate", "OnGUI" })
-				foreach (MonoBehaviour m in Live()) if (m.started) Call(m, message, null);
+				if (message != "FixedUpdate" || Time.deltaTime > 0f)
+					foreach (MonoBehaviour m in Live()) if (m.started) Call(m, message, null);
 			foreach (Pending p in invokes.Where(p => p.due <= Time.time).OrderBy(p => p.due).ToArray())
 			{
 				if (p.repeat > 0) p.due += p.repeat; else invokes.Remove(p);
@@ -304,23 +290,10 @@ namespace UnityEngine
 		{
 			if (co.done) return;
 			if (!co.owner || !co.owner.gameObject.activeInHierarchy) { co.done = true; return; }
-			if (co.waitFor != null && !co.waitFor.done) return;
-			if (Time.time < co.waitUntil || co.yieldedFrame == Time.frameCount) return;
-			while (co.stack.Count > 0)
-			{
-				IEnumerator top = co.stack.Peek();
-				bool more;
-				try { more = top.MoveNext(); }
-				catch (Exception e) { Debug.LogException(e); co.done = true; return; }
-				if (!more) { co.stack.Pop(); continue; }
-				object y = top.Current;
-				co.yieldedFrame = Time.frameCount;
-				if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
-				if (y is WaitForSeconds w) co.waitUntil = Time.time + w.seconds;
-				if (y is Coroutine other) co.waitFor = other;
-				return;
-			}
-			co.done = true;
+			if (co.yieldedFrame == Time.frameCount) return;
+			co.yieldedFrame = Time.frameCount;
+			try { co.done = !co.routine.MoveNext(); }
+			catch (Exception e) { Debug.LogException(e); co.done = true; }
 		}
 
 		internal static MethodInfo Method(MonoBehaviour m, string name, int args)
@@ -342,11 +315,7 @@ namespace UnityEngine
 			MethodInfo mi = value != null ? Method(m, name, 1) ?? Method(m, name, 0) : Method(m, name, 0) ?? Method(m, name, 1);
 			if (mi == null) return false;
 			object[] args = mi.GetParameters().Length == 0 ? null : new[] { value };
-			try
-			{
-				object result = mi.Invoke(m, args);
-				if (result is IEnumerator routine) m.StartCoroutine(routine);
-			}
+			try { mi.Invoke(m, args); }
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
 			catch (ArgumentException e) { Debug.LogException(e); }
 			return true;
@@ -365,7 +334,7 @@ namespace UnityEngine
 		{
 			bool now = g.activeInHierarchy;
 			if (was == now) return;
-			foreach (GameObject o in Tree(g).Where(o => o.activeSelf).ToList())
+			foreach (GameObject o in Tree(g).ToList())
 				foreach (Component c in o.components.ToArray())
 				{
 					if (!(c is MonoBehaviour m)) continue;
@@ -381,7 +350,7 @@ namespace UnityEngine
 				if (c.gameObject.activeSelf) foreach (GameObject o in Tree(c.gameObject)) yield return o;
 		}
 
-		internal static void ScheduleDestroy(Object obj, float t) { destroys.Add(new Pending(null, null, Time.time + t, -1f) { victim = obj }); }
+		internal static void ScheduleDestroy(Object obj) { destroys.Add(new Pending(null, null, Time.time, -1f) { victim = obj }); }
 
 		static void DestroyNow(Object obj)
 		{

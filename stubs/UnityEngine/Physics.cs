@@ -13,20 +13,10 @@ namespace UnityEngine
 		public bool freezeRotation;
 	}
 
-	public class Collider : Component
-	{
-		public bool enabled = true;
-		internal virtual Vector3 boxCenter { get { return Vector3.zero; } }
-		internal virtual Vector3 boxSize { get { return Vector3.one; } }
-	}
+	public class Collider : Component { }
 
-	public class BoxCollider : Collider
-	{
-		public Vector3 center;
-		public Vector3 size = Vector3.one;
-		internal override Vector3 boxCenter { get { return center; } }
-		internal override Vector3 boxSize { get { return size; } }
-	}
+	/// <summary>A unit box around its object's position, scaled and turned with it.</summary>
+	public class BoxCollider : Collider { }
 
 	public struct WheelFrictionCurve
 	{
@@ -35,8 +25,7 @@ namespace UnityEngine
 
 	public struct WheelHit
 	{
-		public Collider collider;
-		public Vector3 point, normal;
+		public Vector3 point;
 		public float forwardSlip, sidewaysSlip;
 	}
 
@@ -62,12 +51,11 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public GameObject gameObject { get { return collider?.gameObject; } }
-		public Transform transform { get { return collider?.transform; } }
 	}
 
 	public struct RaycastHit
 	{
-		public Vector3 point, normal;
+		public Vector3 point;
 		public float distance;
 		public Collider collider;
 		public Transform transform { get { return collider?.transform; } }
@@ -75,36 +63,31 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		/// <summary>The nearest box of an active, enabled collider that the ray meets within maxDistance.</summary>
+		/// <summary>The nearest box collider of an active object that the ray meets within maxDistance; a box holding the origin is not hit.</summary>
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance)
 		{
 			hit = default(RaycastHit);
 			Vector3 dir = direction.normalized;
 			float best = maxDistance;
 			bool found = false;
-			foreach (Collider c in EngineHost.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Collider>()).ToArray())
+			foreach (BoxCollider c in EngineHost.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<BoxCollider>()).ToArray())
 			{
-				if (!c.enabled || c is WheelCollider) continue;
 				Transform t = c.transform;
 				Quaternion inv = Quaternion.Inverse(t.rotation);
-				Vector3 s = Vector3.Scale(t.lossyScale, c.boxSize) * 0.5f, ctr = t.TransformPoint(c.boxCenter);
-				Vector3 o = inv * (origin - ctr), d = inv * dir;
+				Vector3 s = t.lossyScale * 0.5f, o = inv * (origin - t.position), d = inv * dir;
+				if (Math.Abs(o.x) <= Math.Abs(s.x) && Math.Abs(o.y) <= Math.Abs(s.y) && Math.Abs(o.z) <= Math.Abs(s.z)) continue;
 				float near = 0f, far = best;
-				int axis = -1;
 				for (int i = 0; i < 3 && near <= far; i++)
 				{
 					float half = Math.Abs(s[i]);
 					if (Math.Abs(d[i]) < 1e-8f) { if (Math.Abs(o[i]) > half) far = -1f; continue; }
 					float a = (-half - o[i]) / d[i], b = (half - o[i]) / d[i];
-					if (a > b) { float tmp = a; a = b; b = tmp; }
-					if (a > near) { near = a; axis = i; }
-					if (b < far) far = b;
+					near = Math.Max(near, Math.Min(a, b));
+					far = Math.Min(far, Math.Max(a, b));
 				}
-				if (near > far || near > best) continue;
-				Vector3 n = Vector3.zero;
-				if (axis >= 0) n[axis] = -Math.Sign(d[axis]);
+				if (near > far) continue;
 				best = near; found = true;
-				hit = new RaycastHit { collider = c, distance = near, point = origin + dir * near, normal = t.rotation * n };
+				hit = new RaycastHit { collider = c, distance = near, point = origin + dir * near };
 			}
 			return found;
 		}

@@ -6,10 +6,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public class Texture : Object
-	{
-		public int width = 1, height = 1;
-	}
+	public class Texture : Object { }
 	public class Texture2D : Texture { }
 	public class RenderTexture : Texture { }
 	public class Sprite : Object { }
@@ -28,15 +25,13 @@ namespace UnityEngine
 		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
 		public Color color = Color.white;
 		public Texture mainTexture;
-		public Shader shader;
 		public Material() { }
 		public Material(Material source) { name = source.name; CopyPropertiesFromMaterial(source); }
-		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
+		public Vector2 mainTextureOffset { get { return offsets.TryGetValue("_MainTex", out Vector2 v) ? v : Vector2.zero; } }
 		public void SetTextureOffset(string property, Vector2 offset) { offsets[property] = offset; }
-		public Vector2 GetTextureOffset(string property) { return offsets.TryGetValue(property, out Vector2 v) ? v : Vector2.zero; }
 		public void CopyPropertiesFromMaterial(Material source)
 		{
-			color = source.color; mainTexture = source.mainTexture; shader = source.shader;
+			color = source.color; mainTexture = source.mainTexture;
 			offsets.Clear();
 			foreach (var kv in source.offsets) offsets[kv.Key] = kv.Value;
 		}
@@ -54,12 +49,8 @@ namespace UnityEngine
 			set { shared[0] = value; instanced = true; }
 		}
 		public Material sharedMaterial { get { return shared[0]; } set { shared[0] = value; instanced = false; } }
-		public Material[] materials
-		{
-			get { Instance(); return (Material[])shared.Clone(); }
-			set { shared = (Material[])value.Clone(); instanced = true; }
-		}
-		public Material[] sharedMaterials { get { return (Material[])shared.Clone(); } set { shared = (Material[])value.Clone(); instanced = false; } }
+		public Material[] materials { get { Instance(); return (Material[])shared.Clone(); } }
+		public Material[] sharedMaterials { set { shared = (Material[])value.Clone(); instanced = false; } }
 		void Instance()
 		{
 			if (instanced) return;
@@ -68,30 +59,23 @@ namespace UnityEngine
 		}
 	}
 	public class MeshRenderer : Renderer { }
-	public class SpriteRenderer : Renderer
-	{
-		public Sprite sprite;
-		public Color color = Color.white;
-	}
+	public class SpriteRenderer : Renderer { }
 
 	public class Camera : Behaviour
 	{
 		public RenderTexture targetTexture;
 	}
 
-	public class Light : Behaviour
-	{
-	}
+	public class Light : Behaviour { }
 
 	public class Mesh : Object
 	{
 		Vector3[] vertexArray = new Vector3[0], normalArray = new Vector3[0];
-		Vector2[] uvArray = new Vector2[0];
 		int[] triangleArray = new int[0];
+		public Vector2[] uv;
 		public Vector3[] vertices { get { return (Vector3[])vertexArray.Clone(); } set { vertexArray = (Vector3[])value.Clone(); } }
 		public Vector3[] normals { get { return (Vector3[])normalArray.Clone(); } set { normalArray = (Vector3[])value.Clone(); } }
-		public Vector2[] uv { get { return (Vector2[])uvArray.Clone(); } set { uvArray = (Vector2[])value.Clone(); } }
-		public int[] triangles { get { return (int[])triangleArray.Clone(); } set { triangleArray = (int[])value.Clone(); } }
+		public int[] triangles { set { triangleArray = (int[])value.Clone(); } }
 
 		/// <summary>Each vertex's normal: the normalised sum of the normals of the triangles that use it.</summary>
 		public void RecalculateNormals()
@@ -109,23 +93,7 @@ namespace UnityEngine
 
 	public class MeshFilter : Component
 	{
-		Mesh own;
-		public Mesh sharedMesh;
-		/// <summary>The filter's own copy of its mesh, made on first use.</summary>
-		public Mesh mesh
-		{
-			get
-			{
-				if (own == null || own != sharedMesh)
-				{
-					own = new Mesh { name = sharedMesh?.name + " Instance" };
-					if (sharedMesh != null) { own.vertices = sharedMesh.vertices; own.normals = sharedMesh.normals; own.uv = sharedMesh.uv; own.triangles = sharedMesh.triangles; }
-					sharedMesh = own;
-				}
-				return own;
-			}
-			set { own = value; sharedMesh = value; }
-		}
+		public Mesh mesh;
 	}
 
 	public class Animator : Behaviour
@@ -161,7 +129,6 @@ namespace UnityEngine
 			get { return !float.IsNaN(startedAt) && (clip != null && Time.realtimeSinceStartup - startedAt < clip.length); }
 		}
 		public void Play() { startedAt = Time.realtimeSinceStartup; playCount++; }
-		public void Stop() { startedAt = float.NaN; }
 	}
 
 	public class AudioListener : Behaviour
@@ -169,18 +136,11 @@ namespace UnityEngine
 		public static bool pause;
 	}
 
-	public class GUITexture : Behaviour
-	{
-		public Texture texture;
-		public Color color = Color.white;
-		public Rect pixelInset;
-		public bool HitTest(Vector3 screenPosition) { return pixelInset.Contains(screenPosition); }
-	}
+	public class GUITexture : Behaviour { }
 
 	public static class GUI
 	{
 		public static Matrix4x4 matrix = Matrix4x4.identity;
-		public static Color color = Color.white;
 		public static void DrawTexture(Rect position, Texture image) { }
 	}
 

@@ -5,8 +5,8 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
+	public enum TouchPhase { Began, Moved, Ended, Canceled }
+	public enum ScreenOrientation { Portrait, LandscapeLeft }
 
 	public struct Touch
 	{
@@ -21,7 +21,6 @@ namespace UnityEngine
 		internal static Touch[] touchList = new Touch[0];
 		internal static readonly bool[] buttonsNow = new bool[3], buttonsBefore = new bool[3];
 		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
-		internal static readonly Dictionary<string, bool> namedButtons = new Dictionary<string, bool>();
 		public static Vector3 mousePosition;
 		public static Touch[] touches { get { return (Touch[])touchList.Clone(); } }
 		public static int touchCount { get { return touchList.Length; } }
@@ -29,11 +28,12 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int b) { return buttonsNow[b] && !buttonsBefore[b]; }
 		public static bool GetMouseButtonUp(int b) { return !buttonsNow[b] && buttonsBefore[b]; }
 		public static float GetAxis(string name) { return axes.TryGetValue(name, out float v) ? v : 0f; }
-		public static bool GetButton(string name) { return namedButtons.TryGetValue(name, out bool v) && v; }
+		/// <summary>No named buttons (joystick or keys) on this host.</summary>
+		public static bool GetButton(string name) { return false; }
 		internal static void EndFrame() { Array.Copy(buttonsNow, buttonsBefore, 3); }
 		internal static void Reset()
 		{
-			touchList = new Touch[0]; mousePosition = Vector3.zero; axes.Clear(); namedButtons.Clear();
+			touchList = new Touch[0]; mousePosition = Vector3.zero; axes.Clear();
 			Array.Clear(buttonsNow, 0, 3); Array.Clear(buttonsBefore, 0, 3);
 		}
 	}
@@ -60,12 +60,10 @@ namespace UnityEngine
 	/// <summary>Saved settings, kept for the life of the process.</summary>
 	public static class PlayerPrefs
 	{
-		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
-		public static int GetInt(string key) { return GetInt(key, 0); }
-		public static int GetInt(string key, int defaultValue) { return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
+		static readonly Dictionary<string, int> values = new Dictionary<string, int>();
+		public static int GetInt(string key) { return values.TryGetValue(key, out int v) ? v : 0; }
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static void DeleteAll() { values.Clear(); }
-		public static void Save() { }
 	}
 
 	/// <summary>The prefabs are missing art: each load gives a blank placeholder object named as asked.</summary>
@@ -78,7 +76,6 @@ namespace UnityEngine
 			EngineHost.objects.Remove(g);
 			return g;
 		}
-		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
 		public static void UnloadUnusedAssets() { }
 	}
 
@@ -87,7 +84,7 @@ namespace UnityEngine
 		public static void OpenURL(string url) { Debug.Log("OpenURL: " + url); }
 	}
 
-	public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
+	public enum FullScreenMovieControlMode { CancelOnInput }
 	public static class Handheld
 	{
 		public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode) { Debug.Log("PlayFullScreenMovie: " + path); return true; }
@@ -98,7 +95,6 @@ namespace UnityEngine
 		public static void Log(object message) { Console.WriteLine(message); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
 		public static void LogException(Exception e) { Console.WriteLine("Exception: " + e); }
-		public static void DrawLine(Vector3 start, Vector3 end) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 	}
 
@@ -107,8 +103,6 @@ namespace UnityEngine
 		static System.Random random = new System.Random();
 		/// <summary>An int in [min, max).</summary>
 		public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
-		/// <summary>A float in [min, max].</summary>
-		public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
 	}
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]

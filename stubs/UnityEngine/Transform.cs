@@ -21,21 +21,19 @@ namespace UnityEngine
 			other.children.Clear();
 		}
 
+		/// <summary>Setting it keeps the local position, rotation and scale.</summary>
 		public Transform parent
 		{
 			get { return parentTransform; }
-			set { SetParent(value, false); }
-		}
-		public void SetParent(Transform value, bool worldPositionStays)
-		{
-			if (parentTransform == value) return;
-			bool was = gameObject.activeInHierarchy;
-			Vector3 pos = position; Quaternion rot = rotation;
-			parentTransform?.children.Remove(this);
-			parentTransform = value;
-			value?.children.Add(this);
-			if (worldPositionStays) { position = pos; rotation = rot; }
-			EngineHost.ActivationChanged(gameObject, was);
+			set
+			{
+				if (parentTransform == value) return;
+				bool was = gameObject.activeInHierarchy;
+				parentTransform?.children.Remove(this);
+				parentTransform = value;
+				value?.children.Add(this);
+				EngineHost.ActivationChanged(gameObject, was);
+			}
 		}
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
@@ -64,7 +62,7 @@ namespace UnityEngine
 			set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
@@ -76,26 +74,14 @@ namespace UnityEngine
 			return new Vector3(s.x == 0 ? 0 : l.x / s.x, s.y == 0 ? 0 : l.y / s.y, s.z == 0 ? 0 : l.z / s.z);
 		}
 
-		public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
-		public void Rotate(Vector3 eulers, Space relativeTo)
-		{
-			Quaternion q = Quaternion.Euler(eulers);
-			if (relativeTo == Space.Self) localRotation = localRotation * q;
-			else rotation = q * rotation;
-		}
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-		public void Rotate(Vector3 axis, float angle) { localRotation = localRotation * Quaternion.AngleAxis(angle, axis); }
+		public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
 		public void RotateAround(Vector3 point, Vector3 axis, float angle)
 		{
 			Quaternion q = Quaternion.AngleAxis(angle, axis);
 			position = point + q * (position - point);
 			rotation = q * rotation;
 		}
-		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-		public void Translate(Vector3 translation, Space relativeTo)
-		{
-			position += relativeTo == Space.Self ? rotation * translation : translation;
-		}
+		public void Translate(Vector3 translation) { position += rotation * translation; }
 	}
 
 	public class RectTransform : Transform { }
