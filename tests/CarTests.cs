@@ -96,6 +96,10 @@ public class CarTests : Scene
 		Assert.Equal(16f, car.wheelRL_AccentCar.motorTorque, 3);
 		Assert.Equal(30, car.currentSpeed);
 		Assert.Equal(1f + 10f / 30f, car.AudioAcces.pitch, 3);
+		car.rb.velocity = new Vector3(0, 0, 140); // 420, above the last gear's 400
+		Run(0.04f);
+		Assert.Equal(5, car.gear);
+		Assert.Equal(1f + 220f / 200f, car.AudioAcces.pitch, 3);
 
 		car = Car(1);
 		KeyOn(3);

@@ -177,9 +177,11 @@ public class GearSwichTests : Scene
 		sj.gamjumokwin();
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(sj.PanelAnim.activeSelf);
+		sj.Gamjum(20);
+		Assert.Equal((88, "-7점"), (sj.score, sj.gamjumtxt2.text));
 		sj.MainCar.tag = "AI";
 		sj.Gamjum(14);
-		Assert.Equal(95, sj.score);
+		Assert.Equal(88, sj.score);
 	}
 
 	[Fact]
@@ -223,7 +225,7 @@ public class GearSwichTests : Scene
 		Assert.Equal((21, 100), (sj.GvarOut, sj.score));
 		sj.GvarIn = 12;
 		Enter(exit);
-		Assert.Equal(95, sj.score);
+		Assert.Equal((93, "-7점"), (sj.score, sj.gamjumtxt2.text));
 	}
 
 	[Fact]
@@ -403,6 +405,17 @@ public class GearSwichTests : Scene
 		Enter(ginung);
 		EngineHost.Run(0.2f);
 		Assert.Equal((90, 3), (gs.score, gs.z));
+
+		Build(true); // a road start that leaves the left signal on
+		start = Put<StartCol>(s => { s.imt4 = sj; s.imt3 = gs; });
+		gs.allowlightSW();
+		Exit(start);
+		EngineHost.Run(0.2f);
+		Enter(start);
+		EngineHost.Run(0.2f);
+		Enter(start);
+		EngineHost.Run(0.2f);
+		Assert.Equal((95, "-5점"), (sj.score, sj.gamjumtxt2.text));
 	}
 
 	[Fact]

@@ -243,9 +243,13 @@ public class ShowroomTests : Scene
 		Showroom();
 		Assert.True(dm.FerrariMat2.sharedMaterial == dm.FerrariRed && Paint(10, "Door_R") == Button(9));
 		PlayerPrefs.SetInt("FerrariCol", 0);
+		PlayerPrefs.SetInt("CarGift", 7);
 		EngineHost.Reset();
 		Showroom();
 		Assert.True(dm.FerrariMat2.sharedMaterial == dm.FerrariWhite && Paint(10, "Door_L") == Button(4));
+		dm.showNextCar();
+		dm.showPreviousCar(); // browsing back to the unlocked white car keeps its variant
+		Assert.Equal(0, PlayerPrefs.GetInt("FerrariCol"));
 		PlayerPrefs.SetInt("carnum", 11);
 		EngineHost.Reset();
 		Showroom();
@@ -281,7 +285,7 @@ public class ShowroomTests : Scene
 		wall.transform.position = new Vector3(0f, 0f, -2f);
 		wall.AddComponent<BoxCollider>();
 		EngineHost.Frame();
-		Assert.Equal(new Vector3(0f, 0f, -3.5f), orbit.transform.position);
+		Assert.Equal(new Vector3(0f, 0f, -1.5f), orbit.transform.position); // the wall's face towards the car
 		wall.SetActive(false);
 
 		orbit.distance = 5f;

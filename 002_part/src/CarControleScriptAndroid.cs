@@ -1754,7 +1754,7 @@ public class CarControleScriptAndroid : MonoBehaviour
 		int num = 0;
 		while (num < gearRatio.Length)
 		{
-			if (gearRatio[num] > currentSpeed)
+			if (gearRatio[num] > currentSpeed || num == gearRatio.Length - 1)
 			{
 				gear = num;
 				break;

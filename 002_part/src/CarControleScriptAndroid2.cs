@@ -343,8 +343,9 @@ public virtual void EngineSound()
 int i = 0;
 for(;i<gearRatio.Length;i++)
   {
-   // gearRatio must be ascending; the first entry above the speed picks the gear.
-   if(gearRatio[i]>currentSpeed)
+   // gearRatio must be ascending; the first entry above the speed picks the gear, the last one
+   // at or above its top.
+   if(gearRatio[i]>currentSpeed || i==gearRatio.Length-1)
    {
    gear=i;
    break;

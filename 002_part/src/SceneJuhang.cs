@@ -682,7 +682,7 @@ public class SceneJuhang : MonoBehaviour
 			if (RuntimeServices.EqualityOperator(num, 40))
 			{
 				gamjum.Play();
-				score -= 3;
+				score -= 5;
 				scoretext.text = score.ToString();
 				ButtonCh.gameObject.SetActive(true);
 				ButtonCh2.gameObject.SetActive(false);
@@ -768,7 +768,7 @@ public class SceneJuhang : MonoBehaviour
 			if (RuntimeServices.EqualityOperator(num, 5))
 			{
 				gamjum.Play();
-				score -= 5;
+				score -= 7;
 				scoretext.text = score.ToString();
 				ButtonCh.gameObject.SetActive(true);
 				ButtonCh2.gameObject.SetActive(false);
@@ -831,7 +831,7 @@ public class SceneJuhang : MonoBehaviour
 		if (RuntimeServices.EqualityOperator(number, 20))
 		{
 			gamjumtxt.text = "진로변경금지 장소에서 진로변경";
-			gamjumtxt2.text = "-5점";
+			gamjumtxt2.text = "-7점";
 		}
 		if (RuntimeServices.EqualityOperator(number, 21))
 		{

@@ -223,13 +223,12 @@ public class DemoManager : MonoBehaviour {
 				SpoilerBtn.SetActive(false);
 				LaferrariSpoilerBtn.SetActive(false);
 
-				// Car 10 is selectable only with GiftData 7 or FreeJuhangvar1 1. Merely browsing
-				// to it while it is unlocked stores FerrariCol = 1, so the next Start uses the red
-				// variant.
+				// Car 10 is selectable only with GiftData 7 or FreeJuhangvar1 1. Browsing to it
+				// while it is unlocked stores the variant it shows as FerrariCol, 0 only for white.
 				if(GiftData == 7 || FreeJuhangvar1 == 1){
 					CarSelectOkBtn.SetActive(true);
 
-						PlayerPrefs.SetInt("FerrariCol", 1);
+						PlayerPrefs.SetInt("FerrariCol", FerrariMat.sharedMaterial == FerrariWhite ? 0 : 1);
 
 				}
 				
@@ -343,7 +342,7 @@ public class DemoManager : MonoBehaviour {
 
 				if(GiftData == 7 || FreeJuhangvar1 == 1){
 					CarSelectOkBtn.SetActive(true);
-						PlayerPrefs.SetInt("FerrariCol", 1);
+						PlayerPrefs.SetInt("FerrariCol", FerrariMat.sharedMaterial == FerrariWhite ? 0 : 1);
 				}
 				else{
 					CarSelectOkBtn.SetActive(false);
