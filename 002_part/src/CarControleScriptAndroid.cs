@@ -672,12 +672,9 @@ public class CarControleScriptAndroid : MonoBehaviour
 
 	public virtual void accelenter()
 	{
-		float num = 0.3f;
 		Color color = AccelBTn.color;
-		float r;
-		color.r = r = num;
-		Color color2;
-		AccelBTn.color = color2 = color;
+		color.r = 0.3f;
+		AccelBTn.color = color;
 		if (gearRwork == 0 && imt2.keyswnum == 1 && imt2.slider.value == 3 && imt2.sidegearswnum == 1)
 		{
 			MotorInputTouch = 1f;
@@ -708,12 +705,9 @@ public class CarControleScriptAndroid : MonoBehaviour
 
 	public virtual void accelexit()
 	{
-		int num = 1;
 		Color color = AccelBTn.color;
-		float r;
-		color.r = r = num;
-		Color color2;
-		AccelBTn.color = color2 = color;
+		color.r = 1f;
+		AccelBTn.color = color;
 		MotorCo = 0f;
 		if (NitroChk == 1)
 		{
@@ -760,12 +754,9 @@ public class CarControleScriptAndroid : MonoBehaviour
 	public virtual void cluchienter()
 	{
 		SliderTBack2.SetActive(false);
-		float num = 0.3f;
 		Color color = CluchiBTn.color;
-		float r;
-		color.r = r = num;
-		Color color2;
-		CluchiBTn.color = color2 = color;
+		color.r = 0.3f;
+		CluchiBTn.color = color;
 		if (currentSpeed <= 10)
 		{
 			if (imt6.GearNum == 1 || imt6.GearNum == 2)
@@ -784,22 +775,16 @@ public class CarControleScriptAndroid : MonoBehaviour
 		SliderTBack2.SetActive(true);
 		MotorInputTouch = 0f;
 		MotorCo = 0f;
-		int num = 1;
 		Color color = CluchiBTn.color;
-		float r;
-		color.r = r = num;
-		Color color2;
-		CluchiBTn.color = color2 = color;
+		color.r = 1f;
+		CluchiBTn.color = color;
 	}
 
 	public virtual void brakeenter()
 	{
-		float num = 0.3f;
 		Color color = BrakeBTn.color;
-		float r;
-		color.r = r = num;
-		Color color2;
-		BrakeBTn.color = color2 = color;
+		color.r = 0.3f;
+		BrakeBTn.color = color;
 		BTN.enabled = false;
 		breakon = 1;
 		imt2.breakon = 1;
@@ -913,12 +898,9 @@ public class CarControleScriptAndroid : MonoBehaviour
 				}
 			}
 		}
-		int num = 1;
 		Color color = BrakeBTn.color;
-		float r;
-		color.r = r = num;
-		Color color2;
-		BrakeBTn.color = color2 = color;
+		color.r = 1f;
+		BrakeBTn.color = color;
 		breakon = 0;
 		imt2.breakon = 0;
 		BTN.enabled = true;
@@ -1296,18 +1278,12 @@ public class CarControleScriptAndroid : MonoBehaviour
 	{
 		if (imt2.checkScene == 1)
 		{
-			float num = base.transform.position.z * 5.4f - 1494f;
 			Vector3 localPosition = MiniMapPoint.transform.localPosition;
-			float y;
-			localPosition.x = y = num;
-			Vector3 vector;
-			MiniMapPoint.transform.localPosition = vector = localPosition;
-			float y2 = base.transform.position.x * -5f + 546f;
+			localPosition.x = base.transform.position.z * 5.4f - 1494f;
+			MiniMapPoint.transform.localPosition = localPosition;
 			Vector3 localPosition2 = MiniMapPoint.transform.localPosition;
-			float y3;
-			localPosition2.y = y3 = y2;
-			Vector3 vector2;
-			MiniMapPoint.transform.localPosition = vector2 = localPosition2;
+			localPosition2.y = base.transform.position.x * -5f + 546f;
+			MiniMapPoint.transform.localPosition = localPosition2;
 			MiniMapPoint.transform.localRotation = Quaternion.Euler(0f, 0f, 0f - base.transform.localEulerAngles.y);
 			if (MiniMapPointImg.color.g >= 1f)
 			{
@@ -1319,23 +1295,17 @@ public class CarControleScriptAndroid : MonoBehaviour
 			}
 			if (mytimerAni == 1)
 			{
-				float num2 = MiniMapPointImg.color.g - Time.deltaTime * 0.5f;
 				Color color = MiniMapPointImg.color;
-				float g;
-				color.g = g = num2;
-				Color color2;
-				MiniMapPointImg.color = color2 = color;
+				color.g -= Time.deltaTime * 0.5f;
+				MiniMapPointImg.color = color;
 			}
 			else
 			{
 				if (mytimerAni == 0)
 				{
-					float num3 = MiniMapPointImg.color.g + Time.deltaTime * 0.5f;
 					Color color = MiniMapPointImg.color;
-					float g2;
-					color.g = g2 = num3;
-					Color color2;
-					MiniMapPointImg.color = color2 = color;
+					color.g += Time.deltaTime * 0.5f;
+					MiniMapPointImg.color = color;
 				}
 			}
 		}
@@ -1626,154 +1596,141 @@ public class CarControleScriptAndroid : MonoBehaviour
 	public virtual void WheelPosition()
 	{
 		RaycastHit raycastHit = default(RaycastHit);
-		Vector3 vector = default(Vector3);
+		Vector3 wheelPosition = default(Vector3);
 		if (Physics.Raycast(wheelFL.transform.position, -wheelFL.transform.up, out raycastHit, wheelFL.radius + wheelFL.suspensionDistance))
 		{
-			vector = raycastHit.point + wheelFL.transform.up * wheelFL.radius;
+			wheelPosition = raycastHit.point + wheelFL.transform.up * wheelFL.radius;
 		}
 		else
 		{
-			vector = wheelFL.transform.position - wheelFL.transform.up * wheelFL.suspensionDistance;
+			wheelPosition = wheelFL.transform.position - wheelFL.transform.up * wheelFL.suspensionDistance;
 		}
 		if (SaveData == 2)
 		{
-			wheelFLTrans_Bus.position = vector;
+			wheelFLTrans_Bus.position = wheelPosition;
 		}
 		else
 		{
 			if (SaveData == 4)
 			{
-				SmwheelFLTrans.position = vector;
+				SmwheelFLTrans.position = wheelPosition;
 			}
 			else
 			{
-				wheelFLTrans.position = vector;
+				wheelFLTrans.position = wheelPosition;
 			}
 		}
 		if (Physics.Raycast(wheelFR.transform.position, -wheelFR.transform.up, out raycastHit, wheelFR.radius + wheelFR.suspensionDistance))
 		{
-			vector = raycastHit.point + wheelFR.transform.up * wheelFR.radius;
+			wheelPosition = raycastHit.point + wheelFR.transform.up * wheelFR.radius;
 		}
 		else
 		{
-			vector = wheelFR.transform.position - wheelFR.transform.up * wheelFR.suspensionDistance;
+			wheelPosition = wheelFR.transform.position - wheelFR.transform.up * wheelFR.suspensionDistance;
 		}
 		if (SaveData == 2)
 		{
-			wheelFRTrans_Bus.position = vector;
+			wheelFRTrans_Bus.position = wheelPosition;
 		}
 		else
 		{
 			if (SaveData == 4)
 			{
-				SmwheelFRTrans.position = vector;
+				SmwheelFRTrans.position = wheelPosition;
 			}
 			else
 			{
-				wheelFRTrans.position = vector;
+				wheelFRTrans.position = wheelPosition;
 			}
 		}
 		if (Physics.Raycast(wheelRR.transform.position, -wheelRR.transform.up, out raycastHit, wheelRR.radius + wheelRR.suspensionDistance))
 		{
-			vector = raycastHit.point + wheelRR.transform.up * wheelRR.radius;
+			wheelPosition = raycastHit.point + wheelRR.transform.up * wheelRR.radius;
 		}
 		else
 		{
-			vector = wheelRR.transform.position - wheelRR.transform.up * wheelRR.suspensionDistance;
+			wheelPosition = wheelRR.transform.position - wheelRR.transform.up * wheelRR.suspensionDistance;
 		}
 		if (SaveData == 2)
 		{
-			wheelRRTrans_Bus.position = vector;
+			wheelRRTrans_Bus.position = wheelPosition;
 		}
 		else
 		{
 			if (SaveData == 4)
 			{
-				SmwheelRRTrans.position = vector;
+				SmwheelRRTrans.position = wheelPosition;
 			}
 			else
 			{
-				wheelRRTrans.position = vector;
+				wheelRRTrans.position = wheelPosition;
 			}
 		}
 		if (Physics.Raycast(wheelRL.transform.position, -wheelRL.transform.up, out raycastHit, wheelRL.radius + wheelRL.suspensionDistance))
 		{
-			vector = raycastHit.point + wheelRL.transform.up * wheelRL.radius;
+			wheelPosition = raycastHit.point + wheelRL.transform.up * wheelRL.radius;
 		}
 		else
 		{
-			vector = wheelRL.transform.position - wheelRL.transform.up * wheelRL.suspensionDistance;
+			wheelPosition = wheelRL.transform.position - wheelRL.transform.up * wheelRL.suspensionDistance;
 		}
 		if (SaveData == 2)
 		{
-			wheelRLTrans_Bus.position = vector;
+			wheelRLTrans_Bus.position = wheelPosition;
 		}
 		else
 		{
 			if (SaveData == 4)
 			{
-				SmwheelRLTrans.position = vector;
+				SmwheelRLTrans.position = wheelPosition;
 			}
 			else
 			{
-				wheelRLTrans.position = vector;
+				wheelRLTrans.position = wheelPosition;
 			}
 		}
 	}
 
 	public virtual void SetSlip(float currentForwardFriction, float currentSidewayFriction)
 	{
-		float num = currentForwardFriction;
 		WheelFrictionCurve forwardFriction = wheelRR.forwardFriction;
-		float y;
-		forwardFriction.stiffness = (y = num);
-		WheelFrictionCurve wheelFrictionCurve;
-		wheelRR.forwardFriction = wheelFrictionCurve = forwardFriction;
-		float y2 = currentForwardFriction;
+		forwardFriction.stiffness = currentForwardFriction;
+		wheelRR.forwardFriction = forwardFriction;
 		WheelFrictionCurve forwardFriction2 = wheelRL.forwardFriction;
-		float y3;
-		forwardFriction2.stiffness = (y3 = y2);
-		WheelFrictionCurve wheelFrictionCurve2;
-		wheelRL.forwardFriction = wheelFrictionCurve2 = forwardFriction2;
-		float y4 = currentSidewayFriction;
+		forwardFriction2.stiffness = currentForwardFriction;
+		wheelRL.forwardFriction = forwardFriction2;
 		WheelFrictionCurve sidewaysFriction = wheelRR.sidewaysFriction;
-		float y5;
-		sidewaysFriction.stiffness = (y5 = y4);
-		WheelFrictionCurve wheelFrictionCurve3;
-		wheelRR.sidewaysFriction = wheelFrictionCurve3 = sidewaysFriction;
-		float y6 = currentSidewayFriction;
+		sidewaysFriction.stiffness = currentSidewayFriction;
+		wheelRR.sidewaysFriction = sidewaysFriction;
 		WheelFrictionCurve sidewaysFriction2 = wheelRL.sidewaysFriction;
-		float y7;
-		sidewaysFriction2.stiffness = (y7 = y6);
-		WheelFrictionCurve wheelFrictionCurve4;
-		wheelRL.sidewaysFriction = wheelFrictionCurve4 = sidewaysFriction2;
+		sidewaysFriction2.stiffness = currentSidewayFriction;
+		wheelRL.sidewaysFriction = sidewaysFriction2;
 	}
 
 	public virtual void EngineSound()
 	{
-		int num = 0;
-		while (num < gearRatio.Length)
+		int i = 0;
+		while (i < gearRatio.Length)
 		{
-			if (gearRatio[num] > currentSpeed || num == gearRatio.Length - 1)
+			if (gearRatio[i] > currentSpeed || i == gearRatio.Length - 1)
 			{
-				gear = num;
+				gear = i;
 				break;
 			}
-			num++;
+			i++;
 		}
-		float num2 = 0f;
-		float num3 = 0f;
-		if (num == 0)
+		float minSpeed = 0f;
+		float maxSpeed = 0f;
+		if (i == 0)
 		{
-			num2 = 0f;
+			minSpeed = 0f;
 		}
 		else
 		{
-			num2 = gearRatio[num - 1];
+			minSpeed = gearRatio[i - 1];
 		}
-		num3 = gearRatio[num];
-		float num4 = (currentSpeed - num2) / (num3 - num2) + 1f;
-		AudioAcces.pitch = num4;
+		maxSpeed = gearRatio[i];
+		AudioAcces.pitch = (currentSpeed - minSpeed) / (maxSpeed - minSpeed) + 1f;
 	}
 
 	public virtual void Sensors()

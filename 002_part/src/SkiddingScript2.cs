@@ -31,7 +31,6 @@ public class SkiddingScript2 : MonoBehaviour
 		WheelColHit.GetGroundHit(out hit);
 		currentFrictionValue = Mathf.Abs(hit.sidewaysSlip);
 		currentFrictionValue2 = Mathf.Abs(hit.forwardSlip);
-		float num = WheelColHit.rpm;
 		// Sideways slip at or above skidAt, or forward slip at or above skidAt2 while faster than
 		// 10, plays a sound unless soundWait is still positive.
 		if (!(skidAt > currentFrictionValue) && soundWait <= 0 || !(skidAt2 > currentFrictionValue2) && !(soundWait > 0) && imt3.currentSpeed > 10)
@@ -59,35 +58,35 @@ public class SkiddingScript2 : MonoBehaviour
 		WheelHit wheelHit;
 		wheelHit = new WheelHit();
 		WheelColHit.GetGroundHit(out wheelHit);
-		GameObject gameObject = new GameObject("Mark");
-		MeshFilter meshFilter = (MeshFilter)gameObject.AddComponent(typeof(MeshFilter));
-		gameObject.AddComponent(typeof(MeshRenderer));
-		Mesh sharedMesh_ = new Mesh();
-		Vector3[] array = new Vector3[4];
-		int[] array2 = new int[6];
+		GameObject mark = new GameObject("Mark");
+		MeshFilter meshFilter = (MeshFilter)mark.AddComponent(typeof(MeshFilter));
+		mark.AddComponent(typeof(MeshRenderer));
+		Mesh mesh = new Mesh();
+		Vector3[] vertices = new Vector3[4];
+		int[] triangles = new int[6];
 		// This first quad has zero area and only records the wheel's edge for the next call to
 		// join.
 		if (skidding == 0)
 		{
-			array[0] = wheelHit.point + Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z) * new Vector3(markWidth, 0.01f, 0);
-			array[1] = wheelHit.point + Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z) * new Vector3(- markWidth, 0.01f, 0);
-			array[2] = wheelHit.point + Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z) * new Vector3(- markWidth, 0.01f, 0);
-			array[3] = wheelHit.point + Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z) * new Vector3(markWidth, 0.01f, 0);
-			lastPos[0] = array[2];
-			lastPos[1] = array[3];
+			vertices[0] = wheelHit.point + Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z) * new Vector3(markWidth, 0.01f, 0);
+			vertices[1] = wheelHit.point + Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z) * new Vector3(- markWidth, 0.01f, 0);
+			vertices[2] = wheelHit.point + Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z) * new Vector3(- markWidth, 0.01f, 0);
+			vertices[3] = wheelHit.point + Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z) * new Vector3(markWidth, 0.01f, 0);
+			lastPos[0] = vertices[2];
+			lastPos[1] = vertices[3];
 			skidding = 1;
 		}
 		else
 		{
 			GamjumWin = 1;
-			array[1] = lastPos[0];
-			array[0] = lastPos[1];
-			array[2] = wheelHit.point + Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z) * new Vector3(- markWidth, 0.01f, 0);
-			array[3] = wheelHit.point + Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z) * new Vector3(markWidth, 0.01f, 0);
-			lastPos[0] = array[2];
-			lastPos[1] = array[3];
+			vertices[1] = lastPos[0];
+			vertices[0] = lastPos[1];
+			vertices[2] = wheelHit.point + Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z) * new Vector3(- markWidth, 0.01f, 0);
+			vertices[3] = wheelHit.point + Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z) * new Vector3(markWidth, 0.01f, 0);
+			lastPos[0] = vertices[2];
+			lastPos[1] = vertices[3];
 		}
-		array2 = new int[]
+		triangles = new int[]
 		{
 			0,
 			1,
@@ -96,18 +95,18 @@ public class SkiddingScript2 : MonoBehaviour
 			3,
 			0
 		};
-		sharedMesh_.vertices = array;
-		sharedMesh_.triangles = array2;
-		sharedMesh_.RecalculateNormals();
-		Vector2[] array3 = new Vector2[4];
-		array3[0] = new Vector2(1, 0);
-		array3[1] = new Vector2(0, 0);
-		array3[2] = new Vector2(0, 1);
-		array3[3] = new Vector2(1, 1);
-		sharedMesh_.uv = array3;
-		meshFilter.mesh = sharedMesh_;
-		gameObject.GetComponent<Renderer>().material.CopyPropertiesFromMaterial(skidMaterial);
-		gameObject.AddComponent(typeof(DestroyTimerScript));
+		mesh.vertices = vertices;
+		mesh.triangles = triangles;
+		mesh.RecalculateNormals();
+		Vector2[] uv = new Vector2[4];
+		uv[0] = new Vector2(1, 0);
+		uv[1] = new Vector2(0, 0);
+		uv[2] = new Vector2(0, 1);
+		uv[3] = new Vector2(1, 1);
+		mesh.uv = uv;
+		meshFilter.mesh = mesh;
+		mark.GetComponent<Renderer>().material.CopyPropertiesFromMaterial(skidMaterial);
+		mark.AddComponent(typeof(DestroyTimerScript));
 		// mytimer1 counts down only while slipping, so this fires after 0.2 s of slip, and skidAt2
 		// then rises to 1.
 		if (!(mytimer1 > 0) && imt4.NoSkidding != 1)
