@@ -19,17 +19,17 @@ public partial class MirrorCamera : MonoBehaviour
 		if (Camev.targetTexture == Texturev1)
 		{
 			transform.position = Position2.transform.position;
-			Camev.targetTexture = (RenderTexture)(object)Texturev2;
+			Camev.targetTexture = Texturev2;
 		}
 		else if (Camev.targetTexture == Texturev2)
 		{
 			transform.position = Position3.transform.position;
-			Camev.targetTexture = (RenderTexture)(object)Texturev3;
+			Camev.targetTexture = Texturev3;
 		}
 		else if (Camev.targetTexture == Texturev3)
 		{
 			transform.position = Position1.transform.position;
-			Camev.targetTexture = (RenderTexture)(object)Texturev1;
+			Camev.targetTexture = Texturev1;
 		}
 	}
 

@@ -18,10 +18,9 @@ public class CrossOnOff2 : MonoBehaviour
 
 	public void OnTriggerExit(Collider other)
 	{
-		bool flag = true;
 		if (other.CompareTag("MainCar") || other.CompareTag("FreeJuhang"))
 		{
-			if (CityOff.activeInHierarchy == flag)
+			if (CityOff.activeInHierarchy)
 			{
 				pause();
 				sea.SetActive(false);
@@ -75,14 +74,13 @@ public class CrossOnOff2 : MonoBehaviour
 
 	public void WinterM()
 	{
-		bool flag = true;
 		Mountain = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("WinterM"));
 		GameObject.Find("Panel").transform.FindChild("menuback").gameObject.SetActive(false);
 		GameObject.Find("Panel").transform.FindChild("SummerBtn").gameObject.SetActive(false);
 		GameObject.Find("Panel").transform.FindChild("WaitText").gameObject.SetActive(false);
 		Snow.SetActive(true);
 		Snow2.SetActive(true);
-		if (CityOff.activeInHierarchy == flag)
+		if (CityOff.activeInHierarchy)
 		{
 			CityOff.SetActive(false);
 		}
@@ -92,12 +90,11 @@ public class CrossOnOff2 : MonoBehaviour
 
 	public void SummerM()
 	{
-		bool flag = true;
 		Mountain = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("SummerM"));
 		GameObject.Find("Panel").transform.FindChild("menuback").gameObject.SetActive(false);
 		GameObject.Find("Panel").transform.FindChild("SummerBtn").gameObject.SetActive(false);
 		GameObject.Find("Panel").transform.FindChild("WaitText").gameObject.SetActive(false);
-		if (CityOff.activeInHierarchy == flag)
+		if (CityOff.activeInHierarchy)
 		{
 			CityOff.SetActive(false);
 		}

@@ -12,10 +12,9 @@ public class CrossOnOff_CityWay : MonoBehaviour
 
 	public void OnTriggerExit(Collider other)
 	{
-		bool flag = true;
 		if (other.CompareTag("MainCar") || other.CompareTag("FreeJuhang"))
 		{
-			if (CityOff.activeInHierarchy == flag)
+			if (CityOff.activeInHierarchy)
 			{
 				pause();
 				CityOff.SetActive(false);

@@ -138,18 +138,18 @@ public class GearSwich : MonoBehaviour
 
 	public virtual void updategear()
 	{
-		int num = 0;
+		int reverse = 0;
 		if (slider.value == 1)
 		{
-			num = 1;
+			reverse = 1;
 		}
 		if (imt3 != null)
 		{
-			imt3.gearRwork = num;
+			imt3.gearRwork = reverse;
 		}
 		if (imt2 != null)
 		{
-			imt2.gearRwork = num;
+			imt2.gearRwork = reverse;
 		}
 	}
 

@@ -11,11 +11,10 @@ public class GinungMapOnOff : MonoBehaviour {
 
 	public virtual void OnTriggerExit(Collider other)
 	{
-			bool a = true;
 			// Only the tagged cars trigger a pause; which button appears depends on whether
 			// CityOff is active.
 			if( other.CompareTag("MainCar") || other.CompareTag("FreeJuhang") )
-			if( CityOff.activeInHierarchy == a)
+			if( CityOff.activeInHierarchy )
 			{
 				pause ();
 			}

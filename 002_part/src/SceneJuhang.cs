@@ -172,7 +172,7 @@ public class SceneJuhang : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Screen.SetResolution(1280, 720, true);
 	}
 

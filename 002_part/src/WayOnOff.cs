@@ -9,14 +9,13 @@ public class WayOnOff : UnityEngine.MonoBehaviour
 
 	public virtual void OnTriggerEnter(UnityEngine.Collider other)
 	{
-		bool a = true;
 		if (other.tag == "MainCar")
 		{
 			if (!WayOn.activeInHierarchy)
 			{
 				WayOn.SetActive(true);
 			}
-			if (WayOff.activeInHierarchy == a)
+			if (WayOff.activeInHierarchy)
 			{
 				WayOff.SetActive(false);
 			}
