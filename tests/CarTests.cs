@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>The driving car: CarControleScriptAndroid with its wheel, gear stick and dashboard, the second
-/// controller, skid marks, sensors and the minimap (J8 to J15).</summary>
+/// controller, skid marks, sensors and the minimap.</summary>
 public class CarTests : Scene
 {
 	GearSwich gear;
@@ -80,7 +80,7 @@ public class CarTests : Scene
 		EngineHost.SetTouches();
 	}
 
-	[Fact] // J8
+	[Fact]
 	public void Pedals_DriveAutomaticAndTruckInManualGears()
 	{
 		var car = Car(0);
@@ -149,7 +149,7 @@ public class CarTests : Scene
 		Assert.Same(car.AccentreverseLig, car.CarMaterial_0.mainTexture);
 	}
 
-	[Fact] // J9
+	[Fact]
 	public void ChosenCar_TheSavedBusIsShownAndDriven()
 	{
 		var car = Car(2);
@@ -187,7 +187,7 @@ public class CarTests : Scene
 		Assert.Equal(Vector3.zero, car.transform.position); // the drive after that starts at its own place
 	}
 
-	[Fact] // J10
+	[Fact]
 	public void Steering_TouchWheelTurnsTheFrontWheelsAndCentresBySpeed()
 	{
 		var car = Car(0);
@@ -249,7 +249,7 @@ public class CarTests : Scene
 		Assert.True(bird.transform.position.z > 0f && bird.transform.position.y == 0f);
 	}
 
-	[Fact] // J12
+	[Fact]
 	public void SecondCar_TouchWheelPedalsLeverAndLights()
 	{
 		gear = Add<GearSwich>();
@@ -288,7 +288,7 @@ public class CarTests : Scene
 		Assert.Equal(-24f, car.wheelRR.motorTorque, 3);
 	}
 
-	[Fact] // J13
+	[Fact]
 	public void Skid_SlippingWheelMarksAndDeducts21Once()
 	{
 		var car = Car(0);
@@ -319,7 +319,7 @@ public class CarTests : Scene
 		Assert.Equal(93, judge.score);
 	}
 
-	[Fact] // J14
+	[Fact]
 	public void Sensors_CarAheadAndCrashIntoAICar()
 	{
 		var car = Car(0);
@@ -340,7 +340,7 @@ public class CarTests : Scene
 		Assert.Equal(0, gear.score);
 	}
 
-	[Fact] // J15
+	[Fact]
 	public void Minimap_PointFollowsTurnsAndPulses()
 	{
 		var car = Car(0);

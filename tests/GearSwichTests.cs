@@ -87,7 +87,7 @@ public class GearSwichTests : Scene
 	static void Exit(Component t, Collider c = null) { t.gameObject.SendMessage("OnTriggerExit", c ?? Body()); }
 
 	[Fact]
-	public void J7_KeyBrakeAndLeverGiveTheCarItsDrive()
+	public void KeyBrakeAndLeverGiveTheCarItsDrive()
 	{
 		Build(false);
 		var car = Car();
@@ -124,7 +124,7 @@ public class GearSwichTests : Scene
 	}
 
 	[Fact]
-	public void J7_SecondControllerTakesTheLeverDirection()
+	public void SecondControllerTakesTheLeverDirection()
 	{
 		Build(false);
 		var car2 = Add<CarControleScriptAndroid2>();
@@ -140,7 +140,7 @@ public class GearSwichTests : Scene
 	}
 
 	[Fact]
-	public void J11_TurnSignalsAndTheirTimers()
+	public void TurnSignalsAndTheirTimers()
 	{
 		Build(false);
 		var car = Car();
@@ -164,7 +164,7 @@ public class GearSwichTests : Scene
 	}
 
 	[Fact]
-	public void J16_PenaltyPanelStopsTimeUntilOk()
+	public void PenaltyPanelStopsTimeUntilOk()
 	{
 		Build(true);
 		Assert.Equal((0, 1), (gs.checkScene, gs.keyready));
@@ -185,7 +185,7 @@ public class GearSwichTests : Scene
 	}
 
 	[Fact]
-	public void J20_StopLineAtTheLight()
+	public void StopLineAtTheLight()
 	{
 		Build(true);
 		var light = Add<SignLightAniILBAN>();
@@ -206,7 +206,7 @@ public class GearSwichTests : Scene
 	}
 
 	[Fact]
-	public void J20_WalkLineAgainstItsPedestrianLightAndTheWrongExit()
+	public void WalkLineAgainstItsPedestrianLightAndTheWrongExit()
 	{
 		Build(true);
 		var walk = EngineHost.Placeholders(Add<SignWalk>());
@@ -229,7 +229,7 @@ public class GearSwichTests : Scene
 	}
 
 	[Fact]
-	public void J20_TurnAtTheCrossingWithoutItsSignal()
+	public void TurnAtTheCrossingWithoutItsSignal()
 	{
 		Build(true);
 		var cross = Put<StopLinecolliderCrossOut>(s => { s.imt4 = sj; s.imt3 = gs; s.InColl = 2; s.StopLineX = 0.5f; });
@@ -245,7 +245,7 @@ public class GearSwichTests : Scene
 	}
 
 	[Fact]
-	public void J21_TurnAndSpeedZones()
+	public void TurnAndSpeedZones()
 	{
 		Build(true);
 		var car = Car();
@@ -270,7 +270,7 @@ public class GearSwichTests : Scene
 	CharoChange Lane(int n) { return Put<CharoChange>(c => { c.imt4 = sj; c.imt5 = gs; c.CharoColl = n; }); }
 
 	[Fact]
-	public void J23_LaneChangeRightJustAfterTheSignal()
+	public void LaneChangeRightJustAfterTheSignal()
 	{
 		Build(true);
 		CharoChange a = Lane(1), b = Lane(2);
@@ -322,7 +322,7 @@ public class GearSwichTests : Scene
 	}
 
 	[Fact]
-	public void J25_LeavingTheSchoolZone()
+	public void LeavingTheSchoolZone()
 	{
 		Build(true);
 		var zone = Put<SafeZoneEnt>(s => { s.imt4 = sj; s.imt3 = gs; });
@@ -334,7 +334,7 @@ public class GearSwichTests : Scene
 	}
 
 	[Fact]
-	public void J26_LinesAndObstacles()
+	public void LinesAndObstacles()
 	{
 		Build(true);
 		var yellow = Put<YellowLineColl>(s => s.imt3 = gs);
@@ -371,7 +371,7 @@ public class GearSwichTests : Scene
 	}
 
 	[Fact]
-	public void J27_StartChecks()
+	public void StartChecks()
 	{
 		Build(true);
 		var start = Put<StartCol>(s => { s.imt4 = sj; s.imt3 = gs; });
@@ -419,7 +419,7 @@ public class GearSwichTests : Scene
 	}
 
 	[Fact]
-	public void J28_RoadTestEndsWithItsResultOnce()
+	public void RoadTestEndsWithItsResultOnce()
 	{
 		Build(true);
 		sj.score = 75;
@@ -431,7 +431,7 @@ public class GearSwichTests : Scene
 	}
 
 	[Fact]
-	public void J28_CourseEndsPassingInTheEndBox()
+	public void CourseEndsPassingInTheEndBox()
 	{
 		Build(false);
 		var box = Put<endboxcollider>(s => { });
@@ -463,7 +463,7 @@ public class GearSwichTests : Scene
 	}
 
 	[Fact]
-	public void J29_SuddenEventNotObeyed()
+	public void SuddenEventNotObeyed()
 	{
 		Build(false);
 		Assert.InRange(gs.randomvar, 1, 3);

@@ -61,7 +61,7 @@ public class ShowroomTests : Scene
 	void Next(int times) { for (int i = 0; i < times; i++) dm.showNextCar(); }
 
 	[Fact]
-	public void J1_BrowseRestoresTheSavedCarTurnsItAndWrapsAround()
+	public void BrowseRestoresTheSavedCarTurnsItAndWrapsAround()
 	{
 		PlayerPrefs.SetInt("carnum", 4);
 		PlayerPrefs.SetInt("carcolnum", 2);
@@ -144,7 +144,7 @@ public class ShowroomTests : Scene
 	}
 
 	[Fact]
-	public void J2_ChangeColorTintsEachModelsParts()
+	public void ChangeColorTintsEachModelsParts()
 	{
 		Showroom();
 		dm.changeColor(3);
@@ -171,7 +171,7 @@ public class ShowroomTests : Scene
 	}
 
 	[Fact]
-	public void J3_ChooseACarStopsTheMenuCameraSavesTheChoiceAndTheNextStartShowsIt()
+	public void ChooseACarStopsTheMenuCameraSavesTheChoiceAndTheNextStartShowsIt()
 	{
 		Showroom();
 		EngineHost.Run(0.5f);
@@ -263,7 +263,7 @@ public class ShowroomTests : Scene
 	}
 
 	[Fact]
-	public void J4_LinksOpenTheirAddresses()
+	public void LinksOpenTheirAddresses()
 	{
 		Showroom();
 		string youtube = Printed(dm.YoutubeGo), store = Printed(dm.DriftClassGo);
@@ -273,7 +273,7 @@ public class ShowroomTests : Scene
 	}
 
 	[Fact]
-	public void J5_OrbitTurnsWithOneFingerZoomsWithinLimitsAndIsPulledInByColliders()
+	public void OrbitTurnsWithOneFingerZoomsWithinLimitsAndIsPulledInByColliders()
 	{
 		Transform car = On("Car").transform;
 		car.gameObject.AddComponent<BoxCollider>(); // the target's own body does not hide the wall
@@ -318,7 +318,7 @@ public class ShowroomTests : Scene
 	}
 
 	[Fact]
-	public void J6_MenuCameraTurnsAroundItsTargetEachFrame()
+	public void MenuCameraTurnsAroundItsTargetEachFrame()
 	{
 		Transform point = On("TurnPoint").transform;
 		point.position = new Vector3(1f, 2f, 1f);
@@ -338,7 +338,7 @@ public class ShowroomTests : Scene
 	}
 
 	[Fact]
-	public void J33_MirrorCameraVisitsPositions2_3_1AndSwitchesTextures()
+	public void MirrorCameraVisitsPositions2_3_1AndSwitchesTextures()
 	{
 		MirrorCamera mirror = Add<MirrorCamera>("MirrorCamera");
 		mirror.Camev = mirror.gameObject.AddComponent<Camera>();

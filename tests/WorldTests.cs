@@ -8,7 +8,7 @@ using UnityEngine.UI;
 using UnityStandardAssets.Water;
 using Xunit;
 
-/// <summary>Jobs J17-J19, J22, J24, J30-J32, J34, J35: navigation, signals, course, map streaming, scenes, textures, water.</summary>
+/// <summary>Navigation, signals, course, map streaming, scenes, textures, water.</summary>
 public class WorldTests : Scene
 {
 	/// <summary>Sets the script's unset scene fields as the scene would: objects (inactive), sounds, texts, animators, its own renderer.</summary>
@@ -87,7 +87,7 @@ public class WorldTests : Scene
 	}
 
 	[Fact]
-	public void J17_Navi2_ShowsTheArrowAndSaysTheTurn()
+	public void Navi2_ShowsTheArrowAndSaysTheTurn()
 	{
 		var j = Juhang();
 		var cases = new (int navi, int navi2, int dist, Rect arrow, AudioSource voice)[]
@@ -120,7 +120,7 @@ public class WorldTests : Scene
 	[InlineData(typeof(SignLightAniDONGSI_Ginung), 0.78f, 50, "0.78 0,0@0; 0.345 0,0.345@3; 0.56 0,0.56@23; 0.78 0,0.78@27; 0.345 0,0.345@47")]
 	[InlineData(typeof(SignLightAni_3Way_L), 0f, 70, "0.125 HidenSignLeft_R_Left@0; 0.415 HidenSignLeft_Y@20; 0.71 HidenSignLeft_R@24; 0.125 HidenSignLeft_R_Left@64")]
 	[InlineData(typeof(SignLightAni_3Way_L2), 0f, 90, "0.71 HidenSignLeft_R@0; 0.125 HidenSignLeft_G@24; 0.415 HidenSignLeft_Y@64; 0.71 HidenSignLeft_R@68; 0.125 HidenSignLeft_G@88")]
-	public void J18_TrafficLights_CycleTheirLampsAndVPos(Type light, float vPos, float seconds, string cycle)
+	public void TrafficLights_CycleTheirLampsAndVPos(Type light, float vPos, float seconds, string cycle)
 	{
 		EngineHost.frameTime = 0.1f;
 		Assert.Equal(cycle, Trace(Signal(light, vPos), seconds));
@@ -140,14 +140,14 @@ public class WorldTests : Scene
 	[InlineData(typeof(SignWalk_Ginung), "0.5 0,0@0; 0 0,0@3; 0.5 0.5,0@23; 0 0,0@47; 0.5 0.5,0@67; 0 0,0@91")]
 	[InlineData(typeof(SignWalk_New), "0.5 0,0 away@0; 0.5 0,0 stands@0; 0 0,0 walks@3; 0.5 0.5,0 away@23; 0.5 0.5,0 stands@89; 0 0,0 walks@99")]
 	[InlineData(typeof(SignWalk_hiden_1), "0 walks@0; 0.5 away@20; 0.5 stands@86; 0 walks@96")]
-	public void J19_PedestrianSignals_CycleWalkAndStop(Type sign, string cycle)
+	public void PedestrianSignals_CycleWalkAndStop(Type sign, string cycle)
 	{
 		EngineHost.frameTime = 0.1f;
 		Assert.Equal(cycle, Trace(Signal(sign), 100f));
 	}
 
 	[Fact]
-	public void J22_AiCarStoppers_FollowTheirLight()
+	public void AiCarStoppers_FollowTheirLight()
 	{
 		EngineHost.frameTime = 0.1f;
 		var ilban = (SignLightAniILBAN)Signal(typeof(SignLightAniILBAN));
@@ -181,7 +181,7 @@ public class WorldTests : Scene
 	}
 
 	[Fact]
-	public void J24_LeavingTheCourse_Disqualifies()
+	public void LeavingTheCourse_Disqualifies()
 	{
 		var j = Juhang();
 		j.NaviVar = 1;
@@ -207,7 +207,7 @@ public class WorldTests : Scene
 	[InlineData(typeof(CrossOnOff2), "SummerBtn", "WinterM", "WinterM", "CityOnBtn")]
 	[InlineData(typeof(CrossOnOff_CityWay), "CityHighWayBtn", "CityHighWay", "CityHighWay", "CityOnBtn")]
 	[InlineData(typeof(GinungMapOnOff), "GinungOnBtn", "GinungOn", "GinungMap", "CityOnBtn2")]
-	public void J30_LeavingTheCity_PausesLoadsTheNextMapAndComesBack(Type type, string awayBtn, string load, string map, string backBtn)
+	public void LeavingTheCity_PausesLoadsTheNextMapAndComesBack(Type type, string awayBtn, string load, string map, string backBtn)
 	{
 		var panel = On("Panel");
 		foreach (string n in new[] { "menuback", "WaitText", "SummerBtn", "CityHighWayBtn", "GinungOnBtn", "CityOnBtn", "CityOnBtn2" }) Obj(n, panel.transform);
@@ -245,7 +245,7 @@ public class WorldTests : Scene
 	}
 
 	[Fact]
-	public void J30_WayTriggers_ShowAndHideTheRoadAhead()
+	public void WayTriggers_ShowAndHideTheRoadAhead()
 	{
 		var car = On("MainCar");
 		car.tag = "MainCar";
@@ -284,7 +284,7 @@ public class WorldTests : Scene
 	[InlineData(typeof(SceneMove_Pa), "Parking")]
 	[InlineData(typeof(ParkingEnter), "MiddleScene_Parking")]
 	[InlineData(typeof(ParkingExit), "MiddleScene_Juhang")]
-	public void J31_SceneMoves_LoadTheirScene(Type mover, string scene)
+	public void SceneMoves_LoadTheirScene(Type mover, string scene)
 	{
 		var car = On("MainCar").AddComponent<BoxCollider>();
 		var s = Obj(mover.Name).AddComponent(mover);
@@ -296,7 +296,7 @@ public class WorldTests : Scene
 	}
 
 	[Fact]
-	public void J32_IntroMovie_PlaysTheMovieThenDropsTheCover()
+	public void IntroMovie_PlaysTheMovieThenDropsTheCover()
 	{
 		Screen.orientation = ScreenOrientation.Portrait;
 		var movie = Wire(Add<IntroMovie>());
@@ -310,7 +310,7 @@ public class WorldTests : Scene
 	}
 
 	[Fact]
-	public void J34_ScrollingTextures_MoveWithTime()
+	public void ScrollingTextures_MoveWithTime()
 	{
 		var end = Wire(Add<EndJuhangSign>());
 		var way = Wire(Add<WayAni>());
@@ -325,7 +325,7 @@ public class WorldTests : Scene
 	}
 
 	[Fact]
-	public void J35_Water_SwitchesDisplacementAndWritesTheMeshBack()
+	public void Water_SwitchesDisplacementAndWritesTheMeshBack()
 	{
 		bool OnKw() => Shader.IsKeywordEnabled("WATER_VERTEX_DISPLACEMENT_ON");
 		bool OffKw() => Shader.IsKeywordEnabled("WATER_VERTEX_DISPLACEMENT_OFF");
